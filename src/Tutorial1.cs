@@ -8,7 +8,7 @@ public class Tutorial1 : TutorialBase
     GameObject cover, arrow;
     CoverZones coverS;
     Vector3 v3;
-    ArrowDance arrowS;
+    ArrowDanceSkin arrowS;
     int delayTime;
 
     /// <summary>
@@ -22,7 +22,7 @@ public class Tutorial1 : TutorialBase
         // The arrow and cover are parented to the canvas rather than to this object, so DestroyObj
         // must destroy them separately.
         arrow = Instantiate(Resources.Load("Prefabs/UI/Tutorial/Arrow")) as GameObject;
-        arrowS = arrow.GetComponent<ArrowDance>();
+        arrowS = arrow.GetComponent<ArrowDanceSkin>();
         arrow.SetActive(false);
         arrow.transform.SetParent(game.canvasT, false);
         cover = Instantiate(Resources.Load("Prefabs/UI/Tutorial/CoverZones")) as GameObject;

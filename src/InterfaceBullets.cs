@@ -1,0 +1,6 @@
+/// <summary>
+/// A unit's pooled shot: BulletChar, Arrow or Grenade.
+/// </summary>
+public interface InterfaceBullets
+{
+}

@@ -1,0 +1,118 @@
+// Stand-in for Unity's API (UnityEngine), not Unity: Time, Input, PlayerPrefs, Application, Resources, assets, attributes, scenes.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float timeScale = 1f;
+        public static float deltaTime => Engine.frameTime * timeScale;
+        public static float time => (float)Engine.clock;
+    }
+
+    public static class Input
+    {
+        public static bool GetKeyDown(KeyCode key) => Engine.keysDown.Contains(key);
+        public static bool GetKey(KeyCode key) => Engine.keysHeld.Contains(key);
+        public static bool GetMouseButtonDown(int button) => Engine.mouseDown.Contains(button);
+        public static bool GetMouseButtonUp(int button) => Engine.mouseUp.Contains(button);
+        public static float GetAxis(string axisName) => Engine.axes.TryGetValue(axisName, out var v) ? v : 0;
+        public static Vector3 mousePosition => Engine.mousePosition;
+    }
+
+    public static class PlayerPrefs
+    {
+        static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
+        static Dictionary<string, string> Read()
+        {
+            var d = new Dictionary<string, string>();
+            if (File.Exists(FilePath))
+                foreach (var l in File.ReadAllLines(FilePath)) { int i = l.IndexOf('\t'); if (i > 0) d[l.Substring(0, i)] = l.Substring(i + 1); }
+            return d;
+        }
+        public static bool HasKey(string key) => Read().ContainsKey(key);
+        public static void SetInt(string key, int value)
+        {
+            var d = Read();
+            d[key] = value.ToString();
+            File.WriteAllLines(FilePath, d.Select(p => p.Key + "\t" + p.Value));
+        }
+    }
+
+    public static class Application
+    {
+        public static string persistentDataPath
+        {
+            get
+            {
+                var p = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+                p = Path.TrimEndingDirectorySeparator(Path.GetFullPath(string.IsNullOrEmpty(p) ? "data" : p));
+                Directory.CreateDirectory(p);
+                return p;
+            }
+        }
+        public static string version => "1.0";
+        public static void Quit() => Engine.quitRequested = true;
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) => Console.WriteLine(message);
+    }
+
+    public static class Resources
+    {
+        public static Object Load(string path) => Load(path, null);
+        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
+
+        static Object Load(string path, Type t)
+        {
+            if (Engine.assets.TryGetValue(path, out var a) && a != null && (t == null || t.IsInstanceOfType(a))) return a;
+            var full = Path.Combine(AppContext.BaseDirectory, "Resources", path);
+            var dir = Path.GetDirectoryName(full);
+            if ((t == null || t.IsAssignableFrom(typeof(TextAsset))) && Directory.Exists(dir))
+                foreach (var f in Directory.GetFiles(dir, Path.GetFileName(full) + ".*"))
+                    if (!f.EndsWith(".meta")) return new TextAsset(File.ReadAllText(f)) { nm = Path.GetFileName(full) };
+            var o = t == null || t == typeof(GameObject) ? new GameObject() : (Object)Activator.CreateInstance(t, true);
+            o.name = Path.GetFileName(path);
+            Engine.SetAsset(path, o);
+            return o;
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        readonly string t;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { t = text; }
+        public string text => t;
+    }
+
+    public class Sprite : Object { }
+    public class AudioClip : Object { }
+
+    public class Material : Object
+    {
+        Dictionary<string, Color> colors = new Dictionary<string, Color>();
+        public void SetColor(string name, Color value) => colors[name] = value;
+        public Color color { get => colors.TryGetValue("_Color", out var c) ? c : Color.white; set => colors["_Color"] = value; }
+    }
+
+    public abstract class PropertyAttribute : Attribute { }
+    public class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
+    public class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
+    public class HideInInspector : Attribute { }
+    public class SerializeField : Attribute { }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        public static void LoadScene(string sceneName) => Engine.nextScene = sceneName;
+    }
+}
