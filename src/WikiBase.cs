@@ -22,12 +22,12 @@ public class WikiBase : MonoBehaviour
 	// Every weapon key with its name id; descriptions are 66-85 in this order, then 119-128.
 	static readonly string[] keys = {
 		"Mine", "Enemy1", "Enemy2", "Portal", "Turret1", "Tesla", "Hypno", "Ufo", "ZombieTurret", "Zombie",
-		"Enemy3", "Poison", "Bomb", "HealArea", "Enemy4", "SlowArea", "Turret2", "Kamikaze", "AirStrike", "Enemy5",
+		"Enemy3", "Poison", "Bomb", "HealArea", "Enemy4", "Turret2", "SlowArea", "Kamikaze", "AirStrike", "Enemy5",
 		"Worm", "Enemy6", "Dummy", "Firegun", "CrazyZone", "Enemy7", "Mortar", "Gens", "Calls", "Reborn"
 	};
 	static readonly int[] titles = {
 		2, 1, 5, 3, 4, 14, 15, 16, 13, 12,
-		50, 51, 52, 53, 54, 55, 56, 57, 58, 59,
+		50, 51, 52, 53, 54, 56, 55, 57, 58, 59,
 		109, 110, 111, 112, 113, 114, 115, 116, 117, 118
 	};
 
