@@ -22,9 +22,11 @@ public class ManagerFunctions : Singleton<ManagerFunctions>
 		gameObject.name = "[FUNCTIONS]";
 	}
 
+	// A function already registered is not added twice (the map registers its input both on
+	// start and after the ships land), so it runs once a frame.
 	public void addFunction (myMethod f)
 	{
-		functions.Add (f);
+		if (!functions.Contains (f)) functions.Add (f);
 	}
 
 	/// <summary>
@@ -55,9 +57,11 @@ public class ManagerFunctions : Singleton<ManagerFunctions>
 		isChanged = true;
 	}
 
+	// Clears the game's own ordinary functions (those of Main.game) on a build/battle switch; the
+	// functions of the panel, the tutorials and the objects stay until their owners remove them.
 	public void ClearOwnFunctions ()
 	{
-		functions.Clear ();
+		functions.RemoveAll (f => f.Target != null && f.Target == (object)Main.game);
 		isChanged = true;
 	}
 

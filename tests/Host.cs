@@ -13,6 +13,7 @@ public static class Host
 		Engine.Reset();
 		Main.managerDone = false;
 		Main.SandBoxMode = false;
+		Main.shipFly = false;
 		Main.location = 1;
 		Main.locationArmy = 1;
 		Main.locationLight = 0;
