@@ -40,3 +40,24 @@ public class StartTest
 		}
 	}
 }
+
+public class SavesTest
+{
+	[Fact]
+	public void SavedProgressIsReadBackOnTheNextStart()
+	{
+		Host.Fresh();
+		Host.Launch();
+		Singleton<Saves>.use.keep("level2", 1);
+		Singleton<Saves>.use.keepF("mapZoom", 31f);
+		Singleton<Saves>.use.keepS("level1slot3name", "rush");
+		Singleton<Saves>.use.SaveData();
+		Singleton<Saves>.use.keep("level3", 1);
+
+		Host.Launch();
+		Assert.Equal(1, Singleton<Saves>.use.save("level2"));
+		Assert.Equal(0, Singleton<Saves>.use.save("level3"));
+		Assert.Equal(31f, Singleton<Saves>.use.saveF("mapZoom"));
+		Assert.Equal("rush", Singleton<Saves>.use.saveS("level1slot3name"));
+	}
+}
