@@ -466,7 +466,8 @@ public class Char : BuildUnit
 		agent.ResetPath();
 		skinT.position = pos;
 		skinT.rotation = startRot;
-		if (shotS != null) ((Component)shotS).gameObject.SetActive(false);
+		// A grenade still in the air would otherwise land in build mode.
+		if (shotS != null) shotS.BreakObj();
 		if (alienSkin != null) alienSkin.BreakEm();
 		ResetBoom();
 		an.speed = 1;

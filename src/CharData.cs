@@ -19,7 +19,7 @@ public static class CharData
 		new float[] { 200, 40, 2.2f, 3f, 0, 0, 0 },	//8 big alien
 		new float[] { 150, 30, 2f, 3.5f, 0, 0, 0 },	//9 gens mutant
 		new float[] { 60, 15, 1.6f, 2.5f, 0, 0, 0 },	//10 zombie
-		new float[] { 30, 0, 1.5f, 5f, 0, 0, 0 },	//11 kamikaze
+		new float[] { 10, 0, 1.5f, 5f, 0, 0, 0 },	//11 kamikaze: the 10 it takes on reaching its target ends it
 	};
 	// kind of sandbox unit N (index N): each location has 4 kinds on side 1 and the same 4 on side 2
 	static readonly int[] units = { 0, 0, 1, 2, 3, 0, 1, 2, 3, 0, 1, 2, 3, 0, 1, 2, 3, 0, 1, 4, 3, 0, 1, 4, 3 };

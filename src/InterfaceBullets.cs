@@ -3,4 +3,6 @@
 /// </summary>
 public interface InterfaceBullets
 {
+	// Ends the shot's flight and hides it.
+	void BreakObj();
 }

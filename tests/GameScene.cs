@@ -172,7 +172,9 @@ public static class GameScene
 		Placed(Unit(Go("Kamikaze", P("Prefabs/ObjGame/Field/level2/Kamikaze").transform, typeof(Kamikaze))));
 		GameObject d = Placed(P("Prefabs/ObjGame/Field/level3/Dummy", typeof(Dummy), typeof(Char)));
 		Go("charObj", d.transform, typeof(Animator), typeof(CharSkin));
-		Go("gunBarrel", P("Prefabs/ObjGame/Field/level3/Mortar", typeof(Mortar)).transform, typeof(Animator));
+		Transform mortar = P("Prefabs/ObjGame/Field/level3/Mortar", typeof(Mortar)).transform;
+		Go("gunBarrel", mortar, typeof(Animator));
+		Go("shell", Go("bomb", mortar, typeof(MortarBomb)).transform);
 		foreach (string n in new[] { "1/Mine", "1/Portal", "1/Turret1", "1/ZombieTurret", "1/Tesla", "1/Hypno", "1/Ufo", "2/Poison", "2/Bomb",
 			"2/HealArea", "2/SlowArea", "2/Turret2", "2/AirStrike", "3/Worm", "3/Firegun", "3/CrazyZone", "3/Mortar", "3/Gens", "3/Calls", "3/Reborn" })
 			Placed(Find("Prefabs/ObjGame/Field/level" + n) ?? P("Prefabs/ObjGame/Field/level" + n, typeof(Gameplay).Assembly.GetType(n.Substring(2))));

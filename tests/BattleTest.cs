@@ -1,0 +1,139 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The battle: Play, the armies and the placed objects in action, the end, and Stop back to build mode.
+public class BattleTest : IDisposable
+{
+	public void Dispose() => Engine.frameTime = 0.02f;
+
+	// The Game scene of a location with `done` tasks completed (slots opened), the objects placed as the player does.
+	static Gameplay Level(int l, int done, bool sandbox = false, params (string key, Vector3 p)[] objs)
+	{
+		Host.Fresh();
+		Engine.frameTime = 0.05f;
+		GameScene.Managers().keep("level" + l + "targetCompleted", done);
+		Gameplay g = GameScene.Open(l, sandbox);
+		foreach (var o in objs)
+		{
+			if (sandbox) g.panelS.arrSlotsSandBox[int.Parse(o.key) - 1].BTuse();
+			else g.panelS.arrSlots[g.dataS.unitsTitles[o.key] - 1].BTuse();
+			Engine.Frame();
+			GameScene.Click(g, o.p);
+			GameScene.Click(g, Vector3.zero, 1);
+		}
+		return g;
+	}
+
+	static int ToEnd(Gameplay g, int max = 800)
+	{
+		int f = 0;
+		for (; f < max && !g.panelS.endSim.activeSelf; f++) Engine.Frame();
+		return f;
+	}
+
+	static bool AsBuilt(Char c) => c.life && c.gameObject.activeSelf && c.hp1 == c.hp2 && Vector3.Distance(c.skinT.position, c.pos) < 0.001f;
+
+	[Fact]
+	public void ArmiesFightToTheEndAndStopBringsThemBack()
+	{
+		Gameplay g = Level(1, 0);
+		Assert.Equal(5, g.nOfArmy1);
+		Assert.Equal(5, g.nOfArmy2);
+		g.panelS.BTplay();
+		Engine.Frames(10);
+		Char u = g.arrArmy1[0];
+		Vector3 p = u.skinT.position;
+		Assert.True(p.z > u.pos.z);
+
+		Engine.KeyDown(KeyCode.Space);
+		Engine.Frames(10);
+		Assert.True(g.isPause);
+		Assert.Equal(p, u.skinT.position);
+		Engine.KeyDown(KeyCode.Space);
+		Engine.Frame();
+		Assert.False(g.isPause);
+		g.panelS.BTscrollDrag();
+		Engine.mousePosition = new Vector3(1900f, 40f, 0f);
+		Engine.Frame();
+		g.panelS.BTscrollClose();
+		Assert.Equal(2.4f, Time.timeScale, 3);
+
+		ToEnd(g);
+		Assert.True(g.panelS.endSim.activeSelf);
+		Assert.Equal(0, g.nOfArmy2);
+		Assert.True(g.nOfArmy1 > 0);
+		Assert.All(g.arrChars.Where(c => c.life), c => Assert.Equal(1, c.typeArmy));
+		Assert.Contains(g.arrChars, c => !c.life);
+		// The result went to the tasks: won within the time limit (task 4), and not by side 2 (task 3).
+		Assert.Equal(1, Saves.use.save("level1target4"));
+		Assert.Equal(0, Saves.use.save("level1target3"));
+
+		g.panelS.BTstop();
+		Engine.Frame();
+		Assert.True(g.buildMode);
+		Assert.Equal(10, g.charsOf);
+		Assert.All(g.arrChars, c => Assert.True(AsBuilt(c)));
+		Assert.Equal(5, g.nOfArmy1);
+		Assert.Equal(5, g.nOfArmy2);
+		Assert.Equal("", GameScene.Errors);
+	}
+
+	// A mine, a poison and a worm on the way of army 1: the unit that comes into range is hurt or taken, the
+	// far army is not touched.
+	[Theory]
+	[InlineData(1, 0, "Mine")]
+	[InlineData(2, 1, "Poison")]
+	[InlineData(3, 0, "Worm")]
+	public void PlacedObjectActsOnTheUnitInItsRange(int l, int done, string key)
+	{
+		Vector3 at = new Vector3(-8f, 0f, -12f);
+		Gameplay g = Level(l, done, false, (key, at));
+		BuildUnit o = g.arrOutline.Single().GetComponent<BuildUnit>();
+		Assert.Equal(key, o.objName);
+		g.panelS.BTplay();
+		Engine.Frames(45);
+		Char near = g.arrChars.OrderBy(c => Vector3.Distance(c.pos, at)).First();
+		Assert.True(!near.life || near.hp1 < near.hp2);
+		Assert.All(g.arrChars.Where(c => c.typeArmy == 2), c => Assert.True(c.life && c.hp1 == c.hp2));
+		Assert.Equal("", GameScene.Errors);
+	}
+
+	[Fact]
+	public void BattleWithNoEnemyEnds()
+	{
+		Gameplay g = Level(1, 0, true, ("1", new Vector3(-10f, 0f, -5f)), ("2", new Vector3(-4f, 0f, -5f)));
+		Assert.Equal(2, g.nOfArmy1);
+		Assert.Equal(0, g.nOfArmy2);
+		g.panelS.BTplay();
+		int f = ToEnd(g);
+		Assert.True(g.panelS.endSim.activeSelf);
+		Assert.True(f < 150);
+		Assert.All(g.arrChars, c => Assert.EndsWith("Win", c.skin.GetComponent<Animator>().state));
+		Assert.Equal("", GameScene.Errors);
+	}
+
+	// The zombie turret's syringe turns a unit of army 2 into a zombie; Stop brings the unit back and takes the
+	// zombie made in battle away.
+	[Fact]
+	public void StopRestoresAUnitTurnedIntoAZombie()
+	{
+		Gameplay g = Level(1, 30, false, ("ZombieTurret", new Vector3(-8f, 0f, -12f)));
+		Assert.Single(g.arrZombieTurret);
+		g.panelS.BTplay();
+		Engine.Frames(30);
+		Char victim = g.arrChars.First(c => !c.life);
+		Assert.False(victim.gameObject.activeSelf);
+		Assert.Equal(1, g.nOfArmy4);
+		Assert.Equal(11, g.charsOf);
+
+		g.panelS.BTstop();
+		Engine.Frame();
+		Assert.True(AsBuilt(victim));
+		Assert.Equal(10, g.charsOf);
+		Assert.Equal(0, g.nOfArmy4);
+		Assert.Equal(5, g.nOfArmy2);
+		Assert.Equal("", GameScene.Errors);
+	}
+}
