@@ -19,7 +19,6 @@ public class LinkTranslateTask : ScriptableObject
 			"Bomb", "HealArea", "Enemy4", "SlowArea", "Turret2", "Kamikaze", "AirStrike", "PoisonKill", "KamikazeTime", "KillNoArmy",
 			"KamikazePoison", "Bomb30sec", "PoisonInfect"
 		};
-		ids.Clear ();
 		for (int i = 0; i < keys.Length; i++) ids [keys [i]] = i + 1;
 	}
 

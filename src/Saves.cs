@@ -51,8 +51,7 @@ public class Saves : Singleton<Saves>
 		AddFloat ("mapPosY", 7f);
 		AddFloat ("mapZoom", 40f);
 
-		SaveBase data = null;
-		if (Singleton<SteamF>.use.isLife) data = SaveSystem.LoadDataCloud ();
+		SaveBase data = SaveSystem.LoadDataCloud ();
 		if (data == null) data = SaveSystem.LoadData ();
 		if (data == null) return;
 

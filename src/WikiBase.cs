@@ -41,7 +41,7 @@ public class WikiBase : MonoBehaviour
 	public void InitGame (Gameplay g)
 	{
 		iconsUnits = new Sprite[g.dataS.nextSlot];
-		for (i = 1; i < g.dataS.nextSlot; i++) iconsUnits [i] = Resources.Load<Sprite> ("Textures/Icons/" + g.dataS.unitsKeys [i]);
+		for (i = 1; i < g.dataS.nextSlot; i++) iconsUnits [i] = g.dataS.spritesRewardIcons [g.dataS.unitsKeys [i]];
 	}
 
 	public void SetMode (bool n)

@@ -8,27 +8,24 @@ namespace UnityEngine.AI
         public Vector3[] corners = new Vector3[0];
     }
 
-    public class NavMeshSurface : Behaviour
+    public class NavMeshSurface : Component
     {
         public void BuildNavMesh() { }
     }
 
-    public class NavMeshAgent : Behaviour
+    public class NavMeshAgent : Component
     {
         Vector3 dest;
         bool hasDest;
-        NavMeshPath p;
-        public float speed = 3.5f, stoppingDistance;
+        public float speed = 3.5f;
         public bool isStopped;
 
-        public Vector3 destination { get => hasDest ? dest : transform.position; set { dest = value; hasDest = true; } }
-        public bool SetDestination(Vector3 target) { destination = target; return true; }
+        public bool SetDestination(Vector3 target) { dest = target; hasDest = true; return true; }
         public float remainingDistance => hasDest ? Flat(dest - transform.position).magnitude : 0f;
 
         public NavMeshPath path
         {
-            get => p ?? new NavMeshPath();
-            set { p = value; if (value != null && value.corners.Length > 0) destination = value.corners[value.corners.Length - 1]; }
+            set { if (value != null && value.corners.Length > 0) SetDestination(value.corners[value.corners.Length - 1]); }
         }
 
         public bool CalculatePath(Vector3 targetPosition, NavMeshPath path)
@@ -37,15 +34,15 @@ namespace UnityEngine.AI
             return true;
         }
 
-        public void ResetPath() { hasDest = false; p = null; }
+        public void ResetPath() { hasDest = false; }
 
         static Vector3 Flat(Vector3 v) => new Vector3(v.x, 0f, v.z);
 
         internal override void EngineTick()
         {
-            if (!enabled || isStopped || !hasDest) return;
+            if (isStopped || !hasDest) return;
             Vector3 to = Flat(dest - transform.position);
-            float left = to.magnitude - stoppingDistance, step = speed * Time.deltaTime;
+            float left = to.magnitude, step = speed * Time.deltaTime;
             if (left <= 0f || step <= 0f) return;
             transform.position += to.normalized * Math.Min(step, left);
             transform.rotation = Quaternion.LookRotation(to);

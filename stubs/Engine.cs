@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         public static float frameTime = 0.02f;
         public static string scene;
-        public static Action<string> sceneLoaded;
         public static bool quitRequested;
         public static Vector3 mousePosition;
 
@@ -27,7 +26,6 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> msgs = new Dictionary<(Type, string), MethodInfo>();
 
         public static void KeyDown(KeyCode k) { keysDown.Add(k); keysHeld.Add(k); }
-        public static void KeyHeld(KeyCode k) => keysHeld.Add(k);
         public static void MouseDown(int button) => mouseDown.Add(button);
         public static void MouseUp(int button) => mouseUp.Add(button);
         public static void Axis(string name, float v) => axes[name] = v;
@@ -75,10 +73,9 @@ namespace UnityEngine
             foreach (var g in objects.ToArray()) if (!Kept(g)) Object.Destroy(g);
             Sweep();
             scene = s;
-            sceneLoaded?.Invoke(s);
         }
 
-        static bool Live(Component c) => !c.destroyed && c.go.activeInHierarchy && (!(c is Behaviour b) || b.enabled);
+        static bool Live(Component c) => !c.destroyed && c.go.activeInHierarchy;
         static bool Kept(GameObject g) => g.keep || (!(g.tf.par is null) && Kept(g.tf.par.go));
 
         static void Sweep()
@@ -138,9 +135,7 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
@@ -174,7 +169,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal float s;
         public WaitForSeconds(float seconds) { s = seconds; }
@@ -186,5 +181,5 @@ namespace UnityEngine
         public WaitForSecondsRealtime(float time) { s = time; }
     }
 
-    public class AsyncOperation : YieldInstruction { }
+    public class AsyncOperation { }
 }

@@ -9,7 +9,7 @@ namespace NaughtyAttributes
         public ButtonAttribute(string text = null) { }
     }
 
-    public class ReadOnlyAttribute : PropertyAttribute { }
+    public class ReadOnlyAttribute : System.Attribute { }
 }
 
 namespace Steamworks

@@ -99,12 +99,10 @@ namespace UnityEngine
     {
         Dictionary<string, Color> colors = new Dictionary<string, Color>();
         public void SetColor(string name, Color value) => colors[name] = value;
-        public Color color { get => colors.TryGetValue("_Color", out var c) ? c : Color.white; set => colors["_Color"] = value; }
     }
 
-    public abstract class PropertyAttribute : Attribute { }
-    public class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
-    public class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
+    public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+    public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
     public class HideInInspector : Attribute { }
     public class SerializeField : Attribute { }
 }

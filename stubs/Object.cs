@@ -165,7 +165,7 @@ namespace UnityEngine
 
         internal void Send(string method, object arg)
         {
-            foreach (var c in comps.ToArray()) if (c is MonoBehaviour m && m.enabled && !m.destroyed) Engine.Call(m, method, arg);
+            foreach (var c in comps.ToArray()) if (c is MonoBehaviour m && !m.destroyed) Engine.Call(m, method, arg);
         }
     }
 
@@ -179,12 +179,7 @@ namespace UnityEngine
         internal virtual void EngineTick() { }
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         [NonSerialized] internal bool awoken, started;
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine);

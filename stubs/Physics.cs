@@ -10,13 +10,11 @@ namespace UnityEngine
     {
         public Vector3 origin, direction;
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-        public Vector3 GetPoint(float distance) => origin + direction * distance;
     }
 
     public struct RaycastHit
     {
         public Vector3 point { get; set; }
-        public float distance { get; set; }
         public Collider collider { get; set; }
         public Transform transform => collider == null ? null : collider.transform;
     }
@@ -28,19 +26,15 @@ namespace UnityEngine
         internal Collision(GameObject other) { gameObject = other; }
     }
 
-    public class Collider : Component
-    {
-        public bool enabled = true;
-        // World-space axis-aligned box; a plain collider is the point at its position.
-        internal virtual void Box(out Vector3 lo, out Vector3 hi) { lo = hi = transform.position; }
-    }
+    public class Collider : Component { }
 
     public class BoxCollider : Collider
     {
         public Vector3 center { get; set; } = new Vector3(0f, 0f, 0f);
         public Vector3 size { get; set; } = new Vector3(1f, 1f, 1f);
 
-        internal override void Box(out Vector3 lo, out Vector3 hi)
+        // World-space axis-aligned box.
+        internal void Box(out Vector3 lo, out Vector3 hi)
         {
             Transform t = transform;
             Vector3 s = t.lossyScale;
@@ -87,7 +81,7 @@ namespace UnityEngine
                 if (Slab(origin, d, lo, hi, out float t) && t <= best)
                 {
                     best = t; found = true;
-                    hit = new RaycastHit { point = origin + d * t, distance = t, collider = c };
+                    hit = new RaycastHit { point = origin + d * t, collider = c };
                 }
             }
             return found;
@@ -115,7 +109,7 @@ namespace UnityEngine
             {
                 if (g == except || g == null || !g.activeInHierarchy || ((mask >> g.layer) & 1) == 0) continue;
                 BoxCollider c = g.GetComponent<BoxCollider>();
-                if (c != null && c.enabled) yield return c;
+                if (c != null) yield return c;
             }
         }
 
@@ -161,7 +155,7 @@ namespace UnityEngine
             GameObject me = gameObject;
             BoxCollider own = me.GetComponent<BoxCollider>();
             Vector3 lo, hi;
-            if (own != null && own.enabled) own.Box(out lo, out hi); else lo = hi = transform.position;
+            if (own != null) own.Box(out lo, out hi); else lo = hi = transform.position;
             HashSet<GameObject> now = new HashSet<GameObject>();
             foreach (BoxCollider c in Physics.Boxes(~0, me))
             {

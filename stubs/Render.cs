@@ -6,19 +6,18 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material mat;
-        public bool enabled = true;
         public Material material { get => mat ?? (mat = new Material()); set => mat = value; }
     }
 
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
 
-    public class Canvas : Behaviour
+    public class Canvas : Component
     {
         public static void ForceUpdateCanvases() { }
     }
 
-    public class Camera : Behaviour
+    public class Camera : Component
     {
         const float W = 1920f, H = 1080f; // the fixed screen
         public float fieldOfView { get; set; } = 60f;
@@ -38,7 +37,7 @@ namespace UnityEngine
         }
     }
 
-    public class Animator : Behaviour
+    public class Animator : Component
     {
         public string state; // the state last asked to play
         public float speed { get; set; } = 1f;
@@ -47,7 +46,7 @@ namespace UnityEngine
         public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration) { state = stateName; }
     }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;

@@ -6,7 +6,7 @@ namespace TMPro
 {
     public class TMP_FontAsset : Object { }
 
-    public class TMP_Text : MaskableGraphic
+    public class TMP_Text : Graphic
     {
         const float LineHeight = 45f; // about 1.25 lines of TMP's default 36-point font
         public virtual string text { get; set; } = "";

@@ -3,50 +3,38 @@ using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
 {
-    public class UIBehaviour : MonoBehaviour { }
-
-    public class BaseEventData
+    public class PointerEventData
     {
-        public BaseEventData(EventSystem eventSystem) { }
-    }
-
-    public class PointerEventData : BaseEventData
-    {
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+        public PointerEventData(EventSystem eventSystem) { }
         public Vector2 position { get; set; }
     }
 
     public struct RaycastResult { }
 
-    public class EventSystem : UIBehaviour
+    public class EventSystem : MonoBehaviour
     {
-        public static bool pointerOverGameObject; // the host sets it when the pointer is over UI
         public static EventSystem current { get; set; }
         void Awake() { current = this; }
-        public bool IsPointerOverGameObject() => pointerOverGameObject;
+        public bool IsPointerOverGameObject() => false;
         public void RaycastAll(PointerEventData eventDataPosition, List<RaycastResult> raycastResults) { raycastResults.Clear(); }
     }
 }
 
 namespace UnityEngine.UI
 {
-    using UnityEngine.EventSystems;
-
-    public class Graphic : UIBehaviour
+    public class Graphic : MonoBehaviour
     {
         public bool raycastTarget { get; set; } = true;
         public virtual void SetNativeSize() { }
     }
 
-    public class MaskableGraphic : Graphic { }
-
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         public Sprite sprite { get; set; }
         public float fillAmount { get; set; } = 1f;
     }
 
-    public class Selectable : UIBehaviour
+    public class Selectable : MonoBehaviour
     {
         public bool interactable { get; set; } = true;
         public Graphic targetGraphic { get; set; }
