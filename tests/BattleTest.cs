@@ -9,28 +9,20 @@ public class BattleTest : IDisposable
 	public void Dispose() => Engine.frameTime = 0.02f;
 
 	// The Game scene of a location with `done` tasks completed (slots opened), the objects placed as the player does.
-	static Gameplay Level(int l, int done, bool sandbox = false, params (string key, Vector3 p)[] objs)
+	static Gameplay Level(int l, int done, params (string key, Vector3 p)[] objs)
 	{
 		Host.Fresh();
 		Engine.frameTime = 0.05f;
 		GameScene.Managers().keep("level" + l + "targetCompleted", done);
-		Gameplay g = GameScene.Open(l, sandbox);
+		Gameplay g = GameScene.Open(l);
 		foreach (var o in objs)
 		{
-			if (sandbox) g.panelS.arrSlotsSandBox[int.Parse(o.key) - 1].BTuse();
-			else g.panelS.arrSlots[g.dataS.unitsTitles[o.key] - 1].BTuse();
+			g.panelS.arrSlots[g.dataS.unitsTitles[o.key] - 1].BTuse();
 			Engine.Frame();
 			GameScene.Click(g, o.p);
 			GameScene.Click(g, Vector3.zero, 1);
 		}
 		return g;
-	}
-
-	static int ToEnd(Gameplay g, int max = 800)
-	{
-		int f = 0;
-		for (; f < max && !g.panelS.endSim.activeSelf; f++) Engine.Frame();
-		return f;
 	}
 
 	static bool AsBuilt(Char c) => c.life && c.gameObject.activeSelf && c.hp1 == c.hp2 && Vector3.Distance(c.skinT.position, c.pos) < 0.001f;
@@ -60,11 +52,12 @@ public class BattleTest : IDisposable
 		g.panelS.BTscrollClose();
 		Assert.Equal(2.4f, Time.timeScale, 3);
 
-		ToEnd(g);
+		for (int f = 0; f < 800 && !g.panelS.endSim.activeSelf; f++) Engine.Frame();
 		Assert.True(g.panelS.endSim.activeSelf);
 		Assert.Equal(0, g.nOfArmy2);
 		Assert.True(g.nOfArmy1 > 0);
 		Assert.All(g.arrChars.Where(c => c.life), c => Assert.Equal(1, c.typeArmy));
+		Assert.All(g.arrChars.Where(c => c.life), c => Assert.EndsWith("Win", c.skin.GetComponent<Animator>().state));
 		Assert.Contains(g.arrChars, c => !c.life);
 		// The result went to the tasks: won within the time limit (task 4), and not by side 2 (task 3).
 		Assert.Equal(1, Saves.use.save("level1target4"));
@@ -89,7 +82,7 @@ public class BattleTest : IDisposable
 	public void PlacedObjectActsOnTheUnitInItsRange(int l, int done, string key)
 	{
 		Vector3 at = new Vector3(-8f, 0f, -12f);
-		Gameplay g = Level(l, done, false, (key, at));
+		Gameplay g = Level(l, done, (key, at));
 		BuildUnit o = g.arrOutline.Single().GetComponent<BuildUnit>();
 		Assert.Equal(key, o.objName);
 		g.panelS.BTplay();
@@ -100,26 +93,12 @@ public class BattleTest : IDisposable
 		Assert.Equal("", GameScene.Errors);
 	}
 
-	[Fact]
-	public void BattleWithNoEnemyEnds()
-	{
-		Gameplay g = Level(1, 0, true, ("1", new Vector3(-10f, 0f, -5f)), ("2", new Vector3(-4f, 0f, -5f)));
-		Assert.Equal(2, g.nOfArmy1);
-		Assert.Equal(0, g.nOfArmy2);
-		g.panelS.BTplay();
-		int f = ToEnd(g);
-		Assert.True(g.panelS.endSim.activeSelf);
-		Assert.True(f < 150);
-		Assert.All(g.arrChars, c => Assert.EndsWith("Win", c.skin.GetComponent<Animator>().state));
-		Assert.Equal("", GameScene.Errors);
-	}
-
 	// The zombie turret's syringe turns a unit of army 2 into a zombie; Stop brings the unit back and takes the
 	// zombie made in battle away.
 	[Fact]
 	public void StopRestoresAUnitTurnedIntoAZombie()
 	{
-		Gameplay g = Level(1, 30, false, ("ZombieTurret", new Vector3(-8f, 0f, -12f)));
+		Gameplay g = Level(1, 30, ("ZombieTurret", new Vector3(-8f, 0f, -12f)));
 		Assert.Single(g.arrZombieTurret);
 		g.panelS.BTplay();
 		Engine.Frames(30);

@@ -16,8 +16,6 @@ public class MapTest
 		return s;
 	}
 
-	static PauseTab Pause(MapScene s) => s.map.canvasT.Find("PauseTab(Clone)").GetComponent<PauseTab>();
-
 	[Fact]
 	public void FirstVisitFliesInAndTeachesThenALaterOneOpensWhereLeftAndAMarkerPlaysItsLevel()
 	{
@@ -100,10 +98,8 @@ public class MapTest
 	[Fact]
 	public void ZoomAndPanStayWithinTheBorders()
 	{
-		Host.Fresh();
-		MapScene s = MapScene.Open();
-		S.keep("tutoMap", 2);
-		Engine.Frames(400);
+		MapScene s = Later();
+		Engine.Frame();
 		Camera c = s.cam;
 		for (int i = 0; i < 5; i++) { Engine.Axis("Mouse ScrollWheel", 0.1f); Engine.Frame(); }
 		Assert.Equal(35, c.fieldOfView);
@@ -128,7 +124,7 @@ public class MapTest
 		Engine.Frame();
 		Engine.KeyDown(KeyCode.Escape);
 		Engine.Frame();
-		PauseTab p = Pause(s);
+		PauseTab p = s.map.canvasT.Find("PauseTab(Clone)").GetComponent<PauseTab>();
 		Assert.True(p.gameObject.activeSelf && p.pauseObj.activeSelf);
 		p.BTsettings();
 		Assert.True(p.qTab.gameObject.activeSelf);

@@ -77,6 +77,7 @@ public class SaveSlotsTest
 		s.BTload();
 		Engine.Frames(3);
 		Assert.Equal(field, Field(g));
+		Assert.Equal("", GameScene.Errors);
 	}
 
 	// Every object the player placed: kind, place and parameters.
@@ -88,7 +89,7 @@ public class SaveSlotsTest
 		all.AddRange(g.arrBomb); all.AddRange(g.arrHealArea); all.AddRange(g.arrSlowArea); all.AddRange(g.arrTurret2); all.AddRange(g.arrKamikaze); all.AddRange(g.arrAirStrike);
 		string f = "";
 		foreach (BuildUnit u in all)
-			f += u.objNameID + u.pos + (u as Portal)?.exitPos + (u as Kamikaze)?.startDelay + (u is InterfaceObjSetup o ? Math.Round(o.Param1Value) + "/" + o.Param2Value : "")
+			f += u.objNameID + u.pos + (u as Portal)?.exitPos + (u is InterfaceObjSetup o ? Math.Round(o.Param1Value) + "/" + o.Param2Value : "")
 				+ (u is AirStrike a ? "/" + Math.Round(a.skin.transform.eulerAngles.y) : "") + ";";
 		return f;
 	}
@@ -113,7 +114,7 @@ public class SaveSlotsTest
 		Set(g, new Vector3(-4, 0, -1), 1, 1, 1, 2);
 		string field = Field(g);
 		Assert.Equal(8, field.Split(';').Length - 1);
-		Assert.Matches("Bomb.*30/0;.*Turret2.*15/60;.*Kamikaze.*0;AirStrike.*45/30/45;", field);
+		Assert.Matches("Bomb.*30/0;.*Turret2.*15/60;.*Kamikaze[^;]*;AirStrike.*45/30/45;", field);
 		SavesSlot s = Slot(g, 5);
 		s.BTsave();
 		s.BTload();

@@ -57,7 +57,7 @@ public class TutorialTest
 		Engine.Frames(60); Engine.MouseDown(0); Engine.Frame();
 		Says(22, t);
 		Assert.True(g.panelS.gameObject.activeSelf && arrow.activeSelf);
-		g.panelS.arrSlots[0].BTuse(); Engine.Frame();
+		g.panelS.arrSlots[0].BTuse(); Engine.Frames(3);
 		Says(31, t);
 		GameScene.Click(g, Mine); Engine.Frame();
 		Says(23, t);
@@ -68,13 +68,15 @@ public class TutorialTest
 		Until(() => t.tutoTab.activeSelf);
 		Says(24, t);
 		Assert.True(Singleton<Saves>.use.save("OverallTargetCompleted") > 0);
-		g.panelS.BTstop(); Engine.Frame();
+		g.panelS.BTstop(); Engine.Frames(3);
 		Says(25, t);
 		GameScene.Click(g, Mine, 1);
 		Says(26, t);
 		Assert.Empty(g.arrMine);
 		g.panelS.arrSlots[1].BTuse(); Engine.Frame();
-		for (int i = 0; i < 6; i++) GameScene.Click(g, new Vector3(-14f + 3f * i, 0f, -6f));
+		for (int i = 0; i < 5; i++) GameScene.Click(g, new Vector3(-14f + 3f * i, 0f, -6f));
+		Says(26, t);
+		GameScene.Click(g, new Vector3(1f, 0f, -6f));
 		Says(27, t);
 		g.panelS.BTplay(); Engine.Frame();
 		Assert.Equal(2, Singleton<Saves>.use.save("tutoMain"));
@@ -88,6 +90,7 @@ public class TutorialTest
 		g = Reopen();
 		Assert.Null(g.canvasT.Find("TutorialMain(Clone)"));
 		Assert.True(g.panelS.gameObject.activeSelf && !g.isTutorial);
+		Assert.Equal("", GameScene.Errors);
 	}
 
 	[Fact]
