@@ -120,16 +120,19 @@ public class SaveSlotsTest
 		s.BTload();
 		Assert.Equal(field, Field(g));
 
-		Host.Fresh();
-		g = Open(3, true);
-		Place(g, "Unit17", new Vector3(-8, 0, -4));
-		Place(g, "Unit21", new Vector3(6, 0, 2));
-		field = Field(g);
-		Assert.Equal((1, 1), (g.nOfArmy1, g.nOfArmy2));
-		s = Slot(g, 1);
-		s.BTsave();
-		s.BTload();
-		Assert.Equal(field, Field(g));
+		foreach (bool sb in new[] { false, true })
+		{
+			Host.Fresh();
+			g = Open(3, sb);
+			Place(g, sb ? "Unit17" : "Enemy6", new Vector3(-8, 0, -4));
+			Place(g, sb ? "Unit21" : "Enemy7", new Vector3(6, 0, 2));
+			field = Field(g);
+			Assert.Equal(2, field.Split(';').Length - 1);
+			s = Slot(g, 1);
+			s.BTsave();
+			s.BTload();
+			Assert.Equal(field, Field(g));
+		}
 	}
 
 	[Fact]
