@@ -110,8 +110,9 @@ public class Char : BuildUnit
 
 	void SetRun(bool n)
 	{
-		ManagerFunctions.use.removeFunction(new ManagerFunctions.myMethod(GameActions));
+		// addFunction registers a function once, so starting twice is harmless.
 		if (n) ManagerFunctions.use.addFunction(new ManagerFunctions.myMethod(GameActions));
+		else ManagerFunctions.use.removeFunction(new ManagerFunctions.myMethod(GameActions));
 	}
 
 	public void ReSpawn(bool n)

@@ -36,7 +36,7 @@ public class Sounds : Singleton<Sounds>
 
 	public void So (string n)
 	{
-		so.PlayOneShot (GetSound (n), 1f);
+		So2 (n, 1f);
 	}
 
 	public void So2 (string n, float v)
