@@ -161,10 +161,10 @@ public class Char : BuildUnit
 			if (!life) return;
 		}
 
-		if (hypnoMode && (hypnoT -= dt) < 0)
+		if (hypnoMode)
 		{
+			if ((hypnoT -= dt) >= 0) return;
 			hypnoMode = false;
-			goMode = false;
 		}
 
 		if (isCrazy)
@@ -189,8 +189,7 @@ public class Char : BuildUnit
 
 		if (!goMode)
 		{
-			// A hypnotised unit looks for targets as if it were on the other side.
-			if (!game.GetTarget(skinT.position, hypnoMode ? (typeArmy == 1 ? 2 : 1) : typeArmy)) return;
+			if (!game.GetTarget(skinT.position, typeArmy)) return;
 			SetEnemy(game.findCharS);
 			SetAnCross(anNames.runAn, 0.3f);
 		}
@@ -300,6 +299,8 @@ public class Char : BuildUnit
 			if (isTeleported && !n) t.SetPortalKill();
 		}
 		if (byPoison) t.SetPoison();
+		else if (isPoisoned) t.SetPoisonKill();
+		if (hypnoMode) t.SetHypnoKill();
 		if (isSlow) t.SetSlowAreaKill();
 		if (isGens && type != 108) game.fieldS.MutationToGens(skinT);
 
@@ -320,8 +321,6 @@ public class Char : BuildUnit
 	public void DamageM()
 	{
 		TargetUI t = game.targetS;
-		if (hypnoMode) t.SetHypnoKill();
-		if (isPoisoned) t.SetPoisonKill();
 		if (!isAlien) return;
 		t.SetAlienDamage();
 		switch (type)
@@ -381,9 +380,13 @@ public class Char : BuildUnit
 
 	public void SetHypno()
 	{
+		// The unit stands still for 5 s, open to the other side's attacks.
 		hypnoMode = true;
-		hypnoT = 6f;
+		hypnoT = 5f;
 		goMode = false;
+		shotMode = false;
+		agent.ResetPath();
+		SetAnCross(anNames.idleAn, 0.3f);
 	}
 
 	public void SetPoison()

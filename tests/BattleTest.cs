@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -113,6 +114,64 @@ public class BattleTest : IDisposable
 		Assert.Equal(10, g.charsOf);
 		Assert.Equal(0, g.nOfArmy4);
 		Assert.Equal(5, g.nOfArmy2);
+		Assert.Equal("", GameScene.Errors);
+	}
+
+	// Sandbox: a sword unit of side 1, a gun of side 2 within its reach, and the hypno tower by the sword.
+	[Fact]
+	public void AHypnotisedUnitStandsStillFor5sOpenToAttackThenFightsOn()
+	{
+		Host.Fresh();
+		Engine.frameTime = 0.05f;
+		GameScene.Managers().keep("level1targetCompleted", 45);
+		Gameplay g = GameScene.Open(1, true);
+		Char[] c = new Char[2];
+		for (int i = 0; i < 3; i++)
+		{
+			if (i < 2) g.panelS.arrSlotsSandBox[i * 7].BTuse(); else g.panelS.arrSlots[6].BTuse();
+			Engine.Frame();
+			Vector3 p = i == 0 ? new Vector3(-4f, 0f, 0f) : i == 1 ? new Vector3(-4f, 0f, 12f) : new Vector3(2f, 0f, 0f);
+			GameScene.Click(g, p);
+			GameScene.Click(g, p, 1);
+			Engine.Frames(4);
+			if (i < 2) c[i] = g.fieldS.lastCreatedObj.GetComponent<Char>();
+		}
+		Assert.Single(g.arrHypno);
+		g.panelS.BTplay();
+		Engine.Frames(4);
+		Assert.True(c[0].hypnoMode);
+		Vector3 at = c[0].skinT.position;
+		Engine.Frames(90);
+		Assert.Equal(at, c[0].skinT.position);
+		Assert.True(c[0].hp1 < c[0].hp2);
+		Engine.Frames(12);
+		Assert.False(c[0].hypnoMode);
+		Assert.True(c[0].skinT.position.z > at.z);
+		Assert.Equal("", GameScene.Errors);
+	}
+
+	static int Counter(Gameplay g, string n) => (int)typeof(TargetCounter).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g.targetS);
+
+	// The kill goals count the unit that dies: hypnotised (HypnoKill), or poisoned and killed by anything but the
+	// poison (PoisonKill). A bomb goes off 1 s into the battle, as the first poison tick comes.
+	[Fact]
+	public void HypnoKillAndPoisonKillAreCreditedFromTheUnitThatDies()
+	{
+		Gameplay g = Level(2, 45, ("Bomb", new Vector3(-8f, 0f, -12f)));
+		g.panelS.BTplay();
+		Engine.Frame();
+		Char[] a = g.arrChars.Where(c => c.typeArmy == 1).OrderBy(c => c.pos.x).ToArray();
+		Char b = g.arrChars.First(c => c.typeArmy == 2);
+		a[0].SetHypno();
+		a[1].SetPoison();
+		b.SetPoison();
+		a[0].hp1 = a[1].hp1 = 10;
+		b.hp1 = 4;
+		Engine.Frames(30);
+		Assert.All(new[] { a[0], a[1], b }, c => Assert.False(c.life));
+		Assert.Equal(1, Counter(g, "hypnoKill"));
+		Assert.Equal(1, Counter(g, "poisonedKilledOther"));
+		Assert.Equal(1, Counter(g, "poisoned"));
 		Assert.Equal("", GameScene.Errors);
 	}
 }
