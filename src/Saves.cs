@@ -83,6 +83,11 @@ public class Saves : Singleton<Saves>
 		SaveSystem.SaveData (this);
 	}
 
+	void OnApplicationQuit ()
+	{
+		SaveData ();
+	}
+
 	/// <summary>
 	/// Throws KeyNotFoundException for an unknown key.
 	/// </summary>

@@ -55,7 +55,12 @@ namespace UnityEngine
             }
         }
         public static string version => "1.0";
-        public static void Quit() => Engine.quitRequested = true;
+        // As Unity does before it exits: OnApplicationQuit on the live behaviours.
+        public static void Quit()
+        {
+            foreach (var g in Engine.objects.ToArray()) if (g.activeInHierarchy) g.Send("OnApplicationQuit", null);
+            Engine.quitRequested = true;
+        }
     }
 
     public static class Debug

@@ -71,7 +71,7 @@ public class BattleTest : IDisposable
 		Assert.All(g.arrChars, c => Assert.True(AsBuilt(c)));
 		Assert.Equal(5, g.nOfArmy1);
 		Assert.Equal(5, g.nOfArmy2);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	// A mine, a poison and a worm on the way of army 1: the unit that comes into range is hurt or taken, the
@@ -91,7 +91,7 @@ public class BattleTest : IDisposable
 		Char near = g.arrChars.OrderBy(c => Vector3.Distance(c.pos, at)).First();
 		Assert.True(!near.life || near.hp1 < near.hp2);
 		Assert.All(g.arrChars.Where(c => c.typeArmy == 2), c => Assert.True(c.life && c.hp1 == c.hp2));
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	// The zombie turret's syringe turns a unit of army 2 into a zombie; Stop brings the unit back and takes the
@@ -114,7 +114,7 @@ public class BattleTest : IDisposable
 		Assert.Equal(10, g.charsOf);
 		Assert.Equal(0, g.nOfArmy4);
 		Assert.Equal(5, g.nOfArmy2);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	// Sandbox: a sword unit of side 1, a gun of side 2 within its reach, and the hypno tower by the sword.
@@ -147,7 +147,7 @@ public class BattleTest : IDisposable
 		Engine.Frames(12);
 		Assert.False(c[0].hypnoMode);
 		Assert.True(c[0].skinT.position.z > at.z);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	static int Counter(Gameplay g, string n) => (int)typeof(TargetCounter).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g.targetS);
@@ -172,6 +172,6 @@ public class BattleTest : IDisposable
 		Assert.Equal(1, Counter(g, "hypnoKill"));
 		Assert.Equal(1, Counter(g, "poisonedKilledOther"));
 		Assert.Equal(1, Counter(g, "poisoned"));
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 }

@@ -64,7 +64,7 @@ public class BuildFieldTest
 		Assert.False(g.setupParamsS.gameObject.activeSelf);
 		Assert.Equal("0/3", slot.nText.text);
 		Assert.Equal("5", g.statS.army1Text.text);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Fact]
@@ -89,7 +89,7 @@ public class BuildFieldTest
 		Assert.False(g.panelS.isBuild);
 		GameScene.Click(g, new Vector3(5f, 0f, 0f));
 		Assert.Single(g.arrMine);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Fact]
@@ -107,15 +107,15 @@ public class BuildFieldTest
 		GameScene.Click(g, new Vector3(4f, 0f, 0f));
 		Assert.Equal(2, g.arrArmy3.Count);
 		Assert.Equal("2/6", g.panelS.arrSlots[1].nText.text);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Theory]
-	[InlineData(1, false)]
-	[InlineData(2, false)]
-	[InlineData(3, false)]
-	[InlineData(2, true)]
-	public void ClearSlotRemovesOneKindAndGivesItsCountBack(int location, bool sandbox)
+	[InlineData(1, false, 5, 1)]
+	[InlineData(2, false, 5, 0)]
+	[InlineData(3, false, 5, 1)]
+	[InlineData(2, true, 0, 0)]
+	public void ClearSlotRemovesOneKindAndGivesItsCountBack(int location, bool sandbox, int army1, int army3)
 	{
 		Host.Fresh();
 		GameScene.Managers().keep("level" + location + "targetCompleted", 45);
@@ -133,10 +133,10 @@ public class BuildFieldTest
 		Assert.Equal(1, g.dataS.units[other]);
 		if (sandbox) Assert.Equal("0", g.panelS.arrSlotsSandBox[0].nText.text);
 		else Assert.Equal("0/" + g.dataS.maxUnits[slot], g.panelS.arrSlots[0].nText.text);
-		Assert.Equal(g.nOfArmy1.ToString(), g.statS.army1Text.text);
-		Assert.Equal(g.nOfArmy3.ToString(), g.statS.army3Text.text);
+		Assert.Equal(army1 + " " + army3, g.nOfArmy1 + " " + g.nOfArmy3);
+		Assert.Equal(army1 + " " + army3, g.statS.army1Text.text + " " + g.statS.army3Text.text);
 		Assert.Equal(g.arrChars.Count, g.charsOf);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Theory]
@@ -164,6 +164,6 @@ public class BuildFieldTest
 		foreach (string k in keys) Assert.Equal(0, Count(g, k));
 		Assert.All(g.dataS.units, u => Assert.Equal(0, u));
 		Assert.Equal(armies, g.arrChars.Count);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 }

@@ -18,10 +18,6 @@ public static class GameScene
 	static readonly Type[] panels = { typeof(WikiBase), typeof(QualitySettingsTab), typeof(TabSetupObj), typeof(MortarBomb) };
 	static readonly List<Component> todo = new List<Component>();
 	static readonly List<KeyValuePair<string, GameObject>> made = new List<KeyValuePair<string, GameObject>>();
-	static System.IO.StringWriter err = new System.IO.StringWriter();
-
-	// What the game printed to stderr since Open: the exceptions the frames caught.
-	public static string Errors => err.ToString();
 
 	// The shared managers, as the first scene makes them; a test may set saved progress before Open.
 	public static Saves Managers()
@@ -33,7 +29,6 @@ public static class GameScene
 	// What the map's play (or sandbox) button does, then the Game scene; frames until Gameplay.Start has run.
 	public static Gameplay Open(int location, bool sandbox = false, bool tutorials = false)
 	{
-		Console.SetError(err = new System.IO.StringWriter());
 		Saves s = Managers();
 		if (!tutorials) foreach (string k in new[] { "tutoMain", "tutoTurret", "tutoPortal" }) s.keep(k, 2);
 		Main.location = location;

@@ -42,7 +42,7 @@ public class GoalsTest
 		Assert.True(g.panelS.arrSlots[1].canUse);
 		Assert.Equal(new[] { 1, 2, 3, 5 }, g.targetS.activeTasks);
 		Assert.Equal(1, Main.locationArmy);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Fact]

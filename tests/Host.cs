@@ -8,8 +8,14 @@ using Xunit;
 // The host's part around each test: a new engine, a data folder of its own and the game's statics as at launch.
 public static class Host
 {
+	static StringWriter err = new StringWriter();
+
+	// What the game printed to stderr since Fresh: the exceptions the frames caught.
+	public static string Errors => err.ToString();
+
 	public static string Fresh()
 	{
+		Console.SetError(err = new StringWriter());
 		Engine.Reset();
 		Main.managerDone = false;
 		Main.SandBoxMode = false;

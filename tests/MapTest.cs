@@ -57,6 +57,7 @@ public class MapTest
 		Assert.True(s.boss.gameObject.activeSelf);
 		Assert.False(s.boss.talkObj.activeSelf);
 		Assert.Null(s.levels[0].transform.Find("ArrowSkin(Clone)"));
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Fact]
@@ -72,6 +73,7 @@ public class MapTest
 		Assert.True(s.levels[1] == null && s.levels[2] == null);
 		s.Click(p);
 		Assert.False(s.tab.gameObject.activeSelf);
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Fact]
@@ -93,6 +95,7 @@ public class MapTest
 		Assert.Equal(0, s.tab.scaleLevel.fillAmount);
 		Assert.Equal(0, S.save("level1targetCompleted") + S.save("level1target4"));
 		Assert.False(s.tab.buttonsErase.activeSelf);
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Fact]
@@ -115,6 +118,7 @@ public class MapTest
 		Assert.Equal(-1.9f, S.saveF("mapPosX"), 4);
 		Assert.Equal(5.2f, S.saveF("mapPosY"), 4);
 		Assert.Equal(40, S.saveF("mapZoom"));
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Fact]
@@ -133,6 +137,7 @@ public class MapTest
 		Engine.Frame();
 		Assert.Equal("ReturnMap", Engine.scene);
 		Assert.Equal(2, SaveSystem.LoadData().intData["languageGame"]);
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Fact]
@@ -150,5 +155,6 @@ public class MapTest
 		Assert.Equal("Map", Engine.scene);
 		Assert.False(Engine.quitRequested);
 		Assert.Equal(3, SaveSystem.LoadData().intData["level1targetCompleted"]);
+		Assert.Equal("", Host.Errors);
 	}
 }

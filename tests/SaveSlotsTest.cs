@@ -77,7 +77,7 @@ public class SaveSlotsTest
 		s.BTload();
 		Engine.Frames(3);
 		Assert.Equal(field, Field(g));
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	// Every object the player placed: kind, place and parameters.

@@ -23,6 +23,27 @@ public class StartTest
 	}
 
 	[Fact]
+	public void TheLanguageChosenIsKeptWhenTheGameIsQuitFromTheMap()
+	{
+		Host.Fresh();
+		Host.Launch();
+		ChoseL c = new GameObject().AddComponent<ChoseL>();
+		Engine.Frame();
+		c.ChoseLang(3);
+		Engine.Frame();
+		MapScene s = MapScene.Open();
+		Engine.Frame();
+		Engine.KeyDown(KeyCode.Escape);
+		Engine.Frame();
+		s.map.canvasT.Find("PauseTab(Clone)").GetComponent<PauseTab>().BTquit();
+		Assert.True(Engine.quitRequested);
+
+		Assert.Equal("Torvoto", Host.Launch());
+		Assert.Equal("ChS", Main.typeLanguage);
+		Assert.Equal("", Host.Errors);
+	}
+
+	[Fact]
 	public void EachLanguageHasItsOwnMainAndTaskTexts()
 	{
 		Host.Fresh();

@@ -90,7 +90,7 @@ public class TutorialTest
 		g = Reopen();
 		Assert.Null(g.canvasT.Find("TutorialMain(Clone)"));
 		Assert.True(g.panelS.gameObject.activeSelf && !g.isTutorial);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 
 	[Fact]

@@ -30,6 +30,6 @@ public class UnitsTest
 		Assert.True(alive.life);
 		Assert.DoesNotContain(dead, dead.typeArmy == 1 ? g.arrArmy1 : g.arrArmy2);
 		Assert.Contains(alive, alive.typeArmy == 1 ? g.arrArmy1 : g.arrArmy2);
-		Assert.Equal("", GameScene.Errors);
+		Assert.Equal("", Host.Errors);
 	}
 }
