@@ -1,4 +1,4 @@
-// Stand-in for Unity's API (UnityEngine), not Unity: Time, Input, PlayerPrefs, Application, Resources, assets, attributes, scenes.
+// Stand-in for Unity's API (UnityEngine), not Unity: Time, Input, PlayerPrefs, Application, Screen, QualitySettings, Resources, assets, attributes, scenes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -61,6 +61,26 @@ namespace UnityEngine
             foreach (var g in Engine.objects.ToArray()) if (g.activeInHierarchy) g.Send("OnApplicationQuit", null);
             Engine.quitRequested = true;
         }
+    }
+
+    public struct Resolution { public int width, height; }
+
+    // The screen: a short fixed list of common modes stands for the monitor's (a device).
+    public static class Screen
+    {
+        public static Resolution[] resolutions => new[] { new Resolution { width = 1280, height = 720 },
+            new Resolution { width = 1600, height = 900 }, new Resolution { width = 1920, height = 1080 } };
+        public static int width { get; private set; } = 1920;
+        public static int height { get; private set; } = 1080;
+        public static bool fullScreen { get; private set; } = true;
+        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+    }
+
+    public static class QualitySettings
+    {
+        static int level = 2;
+        public static int GetQualityLevel() => level;
+        public static void SetQualityLevel(int n) => level = n;
     }
 
     public static class Debug

@@ -154,7 +154,7 @@ public static class GameScene
 			P("Prefabs/UI/" + n.Split(':')[0], typeof(RectTransform), typeof(Gameplay).Assembly.GetType(n.Split(':')[1]));
 		Comp(Find("Prefabs/UI/TargetUI"), typeof(TasksData));
 		Comp(Find("Prefabs/UI/slot"), typeof(UI.Button));
-		GameObject ui = P("Prefabs/UI/UIpanel", typeof(RectTransform), typeof(UIpanel)), sd = P("Prefabs/UI/slotData", typeof(RectTransform), typeof(SlotData));
+		GameObject ui = P("Prefabs/UI/UIpanel", typeof(RectTransform), typeof(UIpanel), typeof(ResolutionManager)), sd = P("Prefabs/UI/slotData", typeof(RectTransform), typeof(SlotData));
 		foreach (string n in new[] { "Look", "Play", "Play2", "Scroll", "bg" }) Go(n, n == "bg" ? sd.transform : ui.transform);
 		foreach (string n in new[] { "timeTx", "scaletimeTx", "rewardObj/rewardTx", "infoClearButton/nameTx", "nameTx" })
 		{

@@ -91,6 +91,15 @@ public class MapScene
 		Engine.MouseUp(0); Engine.Frame();
 	}
 
+	// Escape on the map: the pause menu opens.
+	public PauseTab Pause()
+	{
+		Engine.Frame();
+		Engine.KeyDown(KeyCode.Escape);
+		Engine.Frame();
+		return map.canvasT.Find("PauseTab(Clone)").GetComponent<PauseTab>();
+	}
+
 	public void ClickLevel(int n) => Click(levels[n - 1].transform.position + levels[n - 1].GetComponent<BoxCollider>().center);
 
 	public void Drag(float dx, float dy)

@@ -124,11 +124,7 @@ public class MapTest
 	[Fact]
 	public void ThePauseMenusLanguageChangeSwitchesTheTextsAndReloadsThroughReturnMap()
 	{
-		MapScene s = Later();
-		Engine.Frame();
-		Engine.KeyDown(KeyCode.Escape);
-		Engine.Frame();
-		PauseTab p = s.map.canvasT.Find("PauseTab(Clone)").GetComponent<PauseTab>();
+		PauseTab p = Later().Pause();
 		Assert.True(p.gameObject.activeSelf && p.pauseObj.activeSelf);
 		p.BTsettings();
 		Assert.True(p.qTab.gameObject.activeSelf);
@@ -137,6 +133,29 @@ public class MapTest
 		Engine.Frame();
 		Assert.Equal("ReturnMap", Engine.scene);
 		Assert.Equal(2, SaveSystem.LoadData().intData["languageGame"]);
+		Assert.Equal("", Host.Errors);
+	}
+
+	// The screen starts at 1920x1080 (the last of the stand-in's modes), full screen, quality high.
+	[Fact]
+	public void TheSettingsPageSetsTheResolutionTheQualityAndFullScreenOnApply()
+	{
+		PauseTab p = Later().Pause();
+		p.BTsettings();
+		QualitySettingsTab q = p.qTab;
+		Assert.Equal(T(89) + T(90) + T(91) + T(101), q.resolutionText.text + q.qualityText.text + q.fullScreenText.text + q.applyText.text);
+		Assert.Equal("1920x1080 " + T(129), q.resolutionValueText.text + " " + q.qualityValueText.text);
+		q.BTresolution(-1);
+		q.BTquality(-1);
+		q.BTfullScreen();
+		Assert.Equal("1600x900 " + T(130), q.resolutionValueText.text + " " + q.qualityValueText.text);
+		Assert.False(q.fullScreenMark.activeSelf);
+		Assert.True(Screen.fullScreen);
+
+		q.BTapply();
+		Assert.Equal("1600x900", Screen.width + "x" + Screen.height);
+		Assert.False(Screen.fullScreen);
+		Assert.Equal(1, QualitySettings.GetQualityLevel());
 		Assert.Equal("", Host.Errors);
 	}
 

@@ -31,11 +31,7 @@ public class StartTest
 		Engine.Frame();
 		c.ChoseLang(3);
 		Engine.Frame();
-		MapScene s = MapScene.Open();
-		Engine.Frame();
-		Engine.KeyDown(KeyCode.Escape);
-		Engine.Frame();
-		s.map.canvasT.Find("PauseTab(Clone)").GetComponent<PauseTab>().BTquit();
+		MapScene.Open().Pause().BTquit();
 		Assert.True(Engine.quitRequested);
 
 		Assert.Equal("Torvoto", Host.Launch());
