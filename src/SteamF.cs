@@ -6,6 +6,9 @@ using UnityEngine;
 /// </summary>
 public class SteamF : Singleton<SteamF>
 {
+	// 480 is Steam's public app id for development; the game's own id is not in the source.
+	const uint appId = 480;
+
 	[HideInInspector]
 	public bool isLife;
 
@@ -13,5 +16,11 @@ public class SteamF : Singleton<SteamF>
 	{
 		SetUse (this);
 		gameObject.name = "[STEAM]";
+		try {
+			Steamworks.SteamClient.Init (appId);
+			isLife = true;
+		} catch (System.Exception) {
+			isLife = false;
+		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for NaughtyAttributes, Facepunch Steamworks' cloud files and the lightning-bolt asset (not the real things).
+// Stand-in for NaughtyAttributes, Facepunch Steamworks' client and cloud files and the lightning-bolt asset (not the real things).
 using System.IO;
 using UnityEngine;
 
@@ -14,6 +14,12 @@ namespace NaughtyAttributes
 
 namespace Steamworks
 {
+    // The client starts, as when the game is launched from Steam.
+    public static class SteamClient
+    {
+        public static void Init(uint appid) { }
+    }
+
     // Cloud files kept in the folder "steam" under Application.persistentDataPath.
     public static class SteamRemoteStorage
     {

@@ -70,6 +70,9 @@ public class SavesTest
 		Singleton<Saves>.use.keepS("level1slot3name", "rush");
 		Singleton<Saves>.use.SaveData();
 		Singleton<Saves>.use.keep("level3", 1);
+		string local = Application.persistentDataPath + Main.mainSavePath;
+		Assert.True(System.IO.File.Exists(local));
+		System.IO.File.Delete(local);
 
 		Host.Launch();
 		Assert.Equal(1, Singleton<Saves>.use.save("level2"));
