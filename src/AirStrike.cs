@@ -184,7 +184,7 @@ public class AirStrike : BuildUnit, InterfaceObj, InterfaceObjSetup {
             }
             else
             {
-                return "0" + (startDelay / 60).ToString("#.#") + " sec";
+                return (startDelay / 60).ToString("0.#") + " sec";
             }
         }
     }

@@ -49,6 +49,7 @@ public class BulletChar : MonoBehaviour, InterfaceBullets
                     return;
                 }
                 skinT.Translate(speed * Time.deltaTime * Vector3.forward);
+                posBullet = skinT.position;
             }
         }
     }

@@ -145,13 +145,13 @@ public class Calls : BuildUnit, InterfaceObj, InterfaceObjSetup //Палящий
 	{
 		get
 		{
-			// "#.#" drops the leading zero, so 30 is shown as "0.5 sec".
+			// "0.#" keeps the leading zero, so 30 is shown as "0.5 sec".
 			if(startDelay>58)
 			{
 				return (startDelay/60).ToString("#.#") + " sec";
 			}else 
 			{
-				return "0"+(startDelay/60).ToString("#.#") + " sec";
+				return (startDelay/60).ToString("0.#") + " sec";
 			}
 		}
 	}

@@ -1970,7 +1970,7 @@ public class Gameplay : GameBase
     /// <summary>
     /// Random.Range with int arguments excludes the upper bound.
     /// </summary>
-    public Vector3 GetCrazyZonePoint() => crazyPoints.points[Random.Range(0, crazyPoints.points.Length - 1)];
+    public Vector3 GetCrazyZonePoint() => crazyPoints.points[Random.Range(0, crazyPoints.points.Length)];
 
     bool leftClick, rightClick;
 

@@ -115,6 +115,7 @@ public class Map : MonoBehaviour, InterfacePause
             // so the tutorial begins from a known position.
             mapT.position = new Vector3(2.24f, mapT.position.y, 7);
             cam.fieldOfView = maxZoom;
+            UpdateZoom();
             Singleton<Saves>.use.keepF("mapPosX", mapT.position.x);
             Singleton<Saves>.use.keepF("mapPosY", mapT.position.z);
             Singleton<Saves>.use.keepF("mapZoom", cam.fieldOfView);

@@ -51,6 +51,7 @@ public class Mortar : BuildUnit, InterfaceObj, InterfaceObjSetup //гранат�
 		life=true;
 		bullets=3;
 		status=1;
+		timeNewShot=0;
 		Singleton<ManagerFunctions>.use.addFunction (GameActions);
 	}
 	

@@ -188,7 +188,7 @@ public static class SaveSystem
             // The binder is set on every load path, so only types SaveTypeBinder allows are
             // rebuilt.
             formatter.Binder = new SaveTypeBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             // The as cast gives null if the file's root object is another type.
             SaveBaseSlot data = formatter.Deserialize(stream) as SaveBaseSlot;
@@ -211,7 +211,7 @@ public static class SaveSystem
         {
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new SaveTypeBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             SaveBaseSlotKeys data = formatter.Deserialize(stream) as SaveBaseSlotKeys;
             stream.Close();
@@ -280,7 +280,7 @@ public static class SaveSystem
         {
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new SaveTypeBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             SaveBase data = formatter.Deserialize(stream) as SaveBase;
             stream.Close();

@@ -646,9 +646,9 @@ public class TargetUI : TargetCounter {
 			i = 0;
 			while (i < nOfTasks) {
 				// Completed tasks are not added, so a later unlocked task can take their place.
-				if (activeTasks.Count < nOfActiveSlots && locationTasks[i] <= Main.locationArmy*nOfActiveSlots) {
+				if (locationTasks[i] <= Main.locationArmy*nOfActiveSlots) {
 					slot[i].SetSlotBG(false);
-					if (Singleton<Saves>.use.save("level"+Main.location+"target"+locationTasks[i]) == 0) {
+					if (activeTasks.Count < nOfActiveSlots && Singleton<Saves>.use.save("level"+Main.location+"target"+locationTasks[i]) == 0) {
 						activeTasks.Add(locationTasks[i]);
 					}
 				} else {

@@ -227,15 +227,15 @@ public class Turret1 : BuildUnit,InterfaceObj,InterfaceObjSetup {
     {
         get
         {
-            // "#.#" drops the leading zero below 1 s, so 30 gives ".5" and the prefix turns it
-            // into "0.5 sec". At 59 the result rounds to "1".
+            // "0.#" keeps the leading zero below 1 s, so 30 gives "0.5 sec". At 58 the result
+            // rounds to "1 sec".
             if (startDelay > 58)//0.9~1.0
             {
                 return (startDelay / 60).ToString("#.#") + " sec";
             }
             else
             {
-                return "0" + (startDelay / 60).ToString("#.#") + " sec";
+                return (startDelay / 60).ToString("0.#") + " sec";
             }
         }
     }

@@ -269,14 +269,14 @@ public class Turret2 : BuildUnit, InterfaceObj, InterfaceObjSetup //турель
 	{
 		get
 		{
-			// startDelay is in sixtieths of a second. "#.#" drops the leading zero, so 30 is shown
+			// startDelay is in sixtieths of a second. "0.#" keeps the leading zero, so 30 is shown
 			// as "0.5 sec".
 			if(startDelay>58)
 			{
 				return (startDelay/60).ToString("#.#") + " sec";
 			}else 
 			{
-				return "0"+(startDelay/60).ToString("#.#") + " sec";
+				return (startDelay/60).ToString("0.#") + " sec";
 			}
 		}
 	}

@@ -209,9 +209,8 @@ public class UIpanel : MonoBehaviour, InterfacePause
 			SetLayerRecursively(ns);
 
 			string a = dataS.unitsKeys[i + 1];
-			// Trims the key to a 5- or 3-character prefix so the "Unit" and "Enemy" checks below
-			// can match. Keys of length 4 or 5 keep their first 3 characters, so they never equal
-			// either word.
+			// Trims the key to a 5- or 3-character prefix so the "Enemy" check below can match.
+			// "Unit" keys are matched by their start instead.
 			if(a.Length > 5)
 			{
 				a = a.Remove(5, a.Length - 5);
@@ -222,7 +221,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
             }
             // For "UnitN" keys the number after the prefix selects a weapon and shield. The
             // preview's animator is frozen so the model holds still while dragged.
-            if (a == "Unit")
+            if (dataS.unitsKeys[i + 1].StartsWith("Unit"))
 			{
 				a = dataS.unitsKeys[i + 1];
 				a = a.Remove(0, 4);
@@ -231,7 +230,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
 				ns2.GetComponent<Animator>().speed = 0;
 				if(CharData.ExWeapon(HIa))
 				{
-					ns2 = Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Weapons/weapon" + HIa), ns2.GetComponent<CharSkin>().weaponT, false) as GameObject;
+					Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Weapons/weapon" + HIa), ns2.GetComponent<CharSkin>().weaponT, false);
 				}
 				if(CharData.ExShield(HIa))
 				{
@@ -250,7 +249,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
 				ns2.GetComponent<Animator>().speed = 0;
 				if(CharData.ExWeapon(HIa))
 				{
-					ns2 = Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Weapons/weapon" + HIa), ns2.GetComponent<CharSkin>().weaponT, false) as GameObject;
+					Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Weapons/weapon" + HIa), ns2.GetComponent<CharSkin>().weaponT, false);
 				}
 				if(CharData.ExShield(HIa))
 				{

@@ -202,7 +202,7 @@ public class Ufo : BuildUnit, InterfaceObj, InterfaceObjSetup {
             }
             else
             {
-                return "0" + (startDelay / 60).ToString("#.#") + " sec";
+                return (startDelay / 60).ToString("0.#") + " sec";
             }
         }
     }

@@ -65,6 +65,7 @@ public class ZombieTurret : BuildUnit,InterfaceObj,InterfaceObjSetup {
     }
     public void BreakToBack()//полностью уничтожена или продается
     {
+        gunBarrel.localPosition = defaultPos;
         ManagerFunctions.use.removeFunction(GameActions);
         gameObject.SetActive(true);
         syringe.SetActive(true);
@@ -189,7 +190,7 @@ public class ZombieTurret : BuildUnit,InterfaceObj,InterfaceObjSetup {
             }
             else
             {
-                return "0" + (delayShot2 / 60).ToString("#.#") + " sec";
+                return (delayShot2 / 60).ToString("0.#") + " sec";
             }
         }
     }

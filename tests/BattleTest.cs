@@ -150,6 +150,25 @@ public class BattleTest : IDisposable
 		Assert.Equal("", Host.Errors);
 	}
 
+	// A new battle after the mortar was stopped mid-flight: its first shot waits the 1 s delay again.
+	[Fact]
+	public void TheMortarWaitsItsDelayAgainInTheNextBattle()
+	{
+		Gameplay g = Level(3, 45, ("Mortar", new Vector3(-8f, 0f, -12f)));
+		MortarBomb b = g.arrMortar.Single().bomb;
+		g.panelS.BTplay();
+		Engine.Frames(50);
+		Assert.True(b.gameObject.activeSelf);
+		g.panelS.BTstop();
+		Engine.Frame();
+		g.panelS.BTplay();
+		Engine.Frame();
+		Assert.False(b.gameObject.activeSelf);
+		Engine.Frames(20);
+		Assert.True(b.gameObject.activeSelf);
+		Assert.Equal("", Host.Errors);
+	}
+
 	static int Counter(Gameplay g, string n) => (int)typeof(TargetCounter).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g.targetS);
 
 	// The kill goals count the unit that dies: hypnotised (HypnoKill), or poisoned and killed by anything but the

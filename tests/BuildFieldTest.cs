@@ -166,4 +166,19 @@ public class BuildFieldTest
 		Assert.Equal(armies, g.arrChars.Count);
 		Assert.Equal("", Host.Errors);
 	}
+
+	// A sandbox unit's preview holds still and carries its weapon and shield (Unit1: sword and shield).
+	[Fact]
+	public void ASandboxUnitsPreviewIsFrozenWithItsWeaponAndShield()
+	{
+		Host.Fresh();
+		Gameplay g = GameScene.Open(1, true);
+		g.panelS.arrSlotsSandBox[0].BTuse();
+		Engine.Frame();
+		Transform skin = g.panelS.dragObj.transform.GetChild(0);
+		Assert.Equal(0f, skin.GetComponent<Animator>().speed);
+		Assert.Equal(1, skin.GetComponent<CharSkin>().weaponT.childCount);
+		Assert.Equal(1, skin.GetComponent<CharSkin>().shieldT.childCount);
+		Assert.Equal("", Host.Errors);
+	}
 }

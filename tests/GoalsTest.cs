@@ -86,6 +86,18 @@ public class GoalsTest
 		Assert.Equal(22, S.save("level1targetCompleted"));
 	}
 
+	// Army level 2 (5 rewards) with none of tasks 1 to 10 done: five are active, and all ten rows look unlocked.
+	[Fact]
+	public void EveryUnlockedTaskRowLooksUnlockedBeyondTheFiveActive()
+	{
+		Host.Fresh();
+		GameScene.Managers().keep("level1targetCompleted", 5);
+		Gameplay g = GameScene.Open(1);
+		Assert.Equal(new[] { 1, 2, 3, 4, 5 }, g.targetS.activeTasks);
+		var rows = (System.Collections.Generic.List<TargetSlot>)typeof(TargetUI).GetField("slot", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(g.targetS);
+		Assert.Equal(Enumerable.Range(0, 45).Select(i => i >= 10), rows.Select(r => r.bgLock.activeSelf));
+	}
+
 	[Fact]
 	public void EveryTaskKeyInTheDataFilesHasACaptionInEachLanguage()
 	{
