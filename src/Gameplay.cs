@@ -1704,6 +1704,7 @@ public class Gameplay : GameBase
         {
             for (i = 0; i < arrBullet.Count; i++)
             {
+                if (arrBullet[i].goTime > 4f) continue;
                 arrBullet[i].SetGo();
 
                 for (i2 = 0; i2 < charsOf; i2++)
@@ -1711,8 +1712,8 @@ public class Gameplay : GameBase
                     if (arrChars[i2].life)
                     {
                         charS = arrChars[i2];
-                        // A hit is anything within 1.3 units. Each bullet hits at most one char
-                        // per substep.
+                        // A hit is anything within 1.3 units. Each bullet hits at most one char,
+                        // once.
                         if (Vector3.Distance(charS.skinT.position, arrBullet[i].skinT.position) < 1.3f)
                         {
                             charS.SetDamage(arrBullet[i].damage, true);
@@ -2746,6 +2747,7 @@ public class Gameplay : GameBase
     {
         int location = Main.location;
 
+        CloseObjTab();
         slot = n; pID = 1; ClearField();
 
         maxP = SavesToSlot.use.save("level" + location + "slot" + slot + "last");

@@ -169,6 +169,18 @@ public class BattleTest : IDisposable
 		Assert.Equal("", Host.Errors);
 	}
 
+	// Turret1's two bullets, flying straight ahead into army 2: the unit they reach first loses 40 for each bullet.
+	[Fact]
+	public void ATurretBulletHitsOnce()
+	{
+		Gameplay g = Level(1, 13, ("Turret1", new Vector3(-8f, 0f, -12f)));
+		Char[] b = g.arrChars.Where(c => c.typeArmy == 2).ToArray();
+		g.panelS.BTplay();
+		for (int f = 0; f < 200 && b.All(c => c.hp1 == c.hp2); f++) Engine.Frame();
+		Assert.Equal(80f, b.Sum(c => c.hp2 - c.hp1));
+		Assert.Equal("", Host.Errors);
+	}
+
 	static int Counter(Gameplay g, string n) => (int)typeof(TargetCounter).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g.targetS);
 
 	// The kill goals count the unit that dies: hypnotised (HypnoKill), or poisoned and killed by anything but the

@@ -77,6 +77,13 @@ public class SaveSlotsTest
 		s.BTload();
 		Engine.Frames(3);
 		Assert.Equal(field, Field(g));
+		// Loaded again while the turret's settings are open: the settings close with the turret they belonged to.
+		GameScene.Click(g, new Vector3(6, 0, -6));
+		Assert.True(g.tabObjOpened);
+		Slot(g, 2).BTload();
+		Engine.Frames(3);
+		Assert.False(g.tabObjOpened);
+		Assert.Equal(field, Field(g));
 		Assert.Equal("", Host.Errors);
 	}
 
