@@ -498,6 +498,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
         Singleton<Sounds>.use.So2("del1", 0.5f);
         game.CloseObjTab();
         game.ClearField();
+        createExitPortal = false;
         clearTab.SetActive(false);
     }
 

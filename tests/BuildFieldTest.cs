@@ -167,6 +167,26 @@ public class BuildFieldTest
 		Assert.Equal("", Host.Errors);
 	}
 
+	// The field cleared while a portal waits for its exit: no half portal is left, and leaving build mode then is clean.
+	[Fact]
+	public void ClearingTheFieldBetweenAPortalsTwoClicksLeavesNoHalfPortal()
+	{
+		Host.Fresh();
+		GameScene.Managers().keep("level1targetCompleted", 45);
+		Gameplay g = GameScene.Open(1);
+		g.panelS.arrSlots[3].BTuse();
+		Engine.Frame();
+		GameScene.Click(g, new Vector3(-4f, 0f, -6f));
+		Assert.Single(g.arrPortal);
+		g.panelS.BTclearSort();
+		g.panelS.BTclearYes();
+		GameScene.Click(g, Vector3.zero, 1);
+		Engine.Frames(4);
+		Assert.Empty(g.arrPortal);
+		Assert.Equal(0, g.dataS.units[4]);
+		Assert.Equal("", Host.Errors);
+	}
+
 	// A sandbox unit's preview holds still and carries its weapon and shield (Unit1: sword and shield).
 	[Fact]
 	public void ASandboxUnitsPreviewIsFrozenWithItsWeaponAndShield()
