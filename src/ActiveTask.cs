@@ -13,7 +13,7 @@ public class ActiveTask : MonoBehaviour
     public GameObject bg1,bg2,bg3;
     TasksData tasks;
     TargetUI taskS;
-    int pos,type;
+    int pos,taskId;
     string infoText;
     Vector3 posDes;
     bool isCompleted;
@@ -33,10 +33,10 @@ public class ActiveTask : MonoBehaviour
 
     public void SetData(int t)
     {
-        type = t;
+        taskId = t;
         // taskType and taskData are indexed by the same task number t.
-        icon.sprite = taskS.spritesIcons[tasks.taskType[type]];
-        infoText = Singleton<TorvotoTranslate>.use.gTask(tasks.linkTaskS.GetTaskTranslateID(tasks.taskType[type]), tasks.taskData[type]);
+        icon.sprite = taskS.spritesIcons[tasks.taskType[taskId]];
+        infoText = Singleton<TorvotoTranslate>.use.gTask(tasks.linkTaskS.GetTaskTranslateID(tasks.taskType[taskId]), tasks.taskData[taskId]);
         isCompleted = false;
         SetStatus(false);
     }
@@ -95,7 +95,7 @@ public class ActiveTask : MonoBehaviour
         // Opens only on mouse release, not on press.
         if (Input.GetMouseButtonUp(0))
         {
-            taskS.OpenCurrentSlot(type);
+            taskS.OpenCurrentSlot(taskId);
             ExitSlot();
         }
     }

@@ -6,7 +6,7 @@ public class BoomHero : MonoBehaviour
     Gameplay game;
     List<Rigidbody> parts = new List<Rigidbody>();
     int i, nOfparts;
-    Vector3 explosionPos;
+    Vector3 impulse;
 
     void Start()
     {
@@ -43,16 +43,16 @@ public class BoomHero : MonoBehaviour
             parts[i].velocity = Vector3.zero;
             parts[i].angularVelocity = Vector3.zero;
 
-            explosionPos = Vector3.zero;
+            impulse = Vector3.zero;
             // The integer Random.Range gives 0 or 1, so after the ×2 the upward impulse is 8 or 10
             // and the sideways impulse is within ±3.
-            explosionPos.y += 4 + Random.Range(0, 2);
-            explosionPos.x += Random.Range(-1.5f, 1.5f);
-            explosionPos.z += Random.Range(-1.5f, 1.5f);
-            explosionPos *= 2f;
+            impulse.y += 4 + Random.Range(0, 2);
+            impulse.x += Random.Range(-1.5f, 1.5f);
+            impulse.z += Random.Range(-1.5f, 1.5f);
+            impulse *= 2f;
 
-            parts[i].AddForce(explosionPos, ForceMode.Impulse);
-            parts[i].AddTorque(explosionPos);
+            parts[i].AddForce(impulse, ForceMode.Impulse);
+            parts[i].AddTorque(impulse);
         }
     }
 

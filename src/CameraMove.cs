@@ -19,7 +19,7 @@ public class CameraMove : Singleton<CameraMove>
 	Vector2 borderScrollMax, borderScrollMin, offset;
 	Vector3 startP;
 	bool drag, drag2;
-	float startX2, startY;
+	float startMouseX, startYaw;
 	const float minZoom = 20f;
 	const float maxZoom = 60f;
 
@@ -57,13 +57,13 @@ public class CameraMove : Singleton<CameraMove>
 		}
 		if (Input.GetMouseButtonDown (1) && !eventS.IsPointerOverGameObject ()) {
 			drag2 = true;
-			startX2 = Input.mousePosition.x;
-			startY = skinT.eulerAngles.y;
+			startMouseX = Input.mousePosition.x;
+			startYaw = skinT.eulerAngles.y;
 		}
 
 		if (drag2) {
 			// 0.2 degrees of yaw per pixel.
-			skinT.eulerAngles = new Vector3 (skinT.eulerAngles.x, startY + (Input.mousePosition.x - startX2) * 0.2f, skinT.eulerAngles.z);
+			skinT.eulerAngles = new Vector3 (skinT.eulerAngles.x, startYaw + (Input.mousePosition.x - startMouseX) * 0.2f, skinT.eulerAngles.z);
 		}
 		if (drag) {
 			// 0.1 world units per pixel from the press point, turned by the camera's yaw so that the

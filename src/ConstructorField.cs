@@ -464,8 +464,8 @@ public class ConstructorField : MonoBehaviour {
 		if (!PlaceIsFree(p, "Kamikaze")) return;
 
 		// This prefab is a wrapper; the character and its components sit on child 0.
-		GameObject parentT = Instantiate(Resources.Load("Prefabs/ObjGame/Field/level2/Kamikaze"), game.army3, false) as GameObject;
-		ns = parentT.transform.GetChild(0).gameObject;
+		GameObject parentObj = Instantiate(Resources.Load("Prefabs/ObjGame/Field/level2/Kamikaze"), game.army3, false) as GameObject;
+		ns = parentObj.transform.GetChild(0).gameObject;
 		ns.transform.position = p;
 
 		charS = ns.GetComponent<Char>();

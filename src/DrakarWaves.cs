@@ -9,14 +9,14 @@ public class DrakarWaves : MonoBehaviour, InterfaceDecor
     float powerD;
     float borderOf;
     Gameplay game;
-    Transform fan;
+    Transform skinT;
     float rotateSide;
     bool side;
     float posR;
     // Start is called before the first frame update
     void Start()
     {
-        fan = gameObject.transform;
+        skinT = gameObject.transform;
         game = Main.game;
         game.arrDecor.Add(gameObject.GetComponent<InterfaceDecor>());
     }
@@ -43,7 +43,7 @@ public class DrakarWaves : MonoBehaviour, InterfaceDecor
         else
         {
             Singleton<ManagerFunctions>.use.removeFunction(DoActions);
-            fan.localEulerAngles = Vector3.zero;
+            skinT.localEulerAngles = Vector3.zero;
         }
     }
 
@@ -93,7 +93,7 @@ public class DrakarWaves : MonoBehaviour, InterfaceDecor
 
         
 
-        fan.localEulerAngles = new Vector3(posR, 0f, 0f);
+        skinT.localEulerAngles = new Vector3(posR, 0f, 0f);
 
 
 

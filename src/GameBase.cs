@@ -96,8 +96,8 @@ public class GameBase : MonoBehaviour
     protected List<ZombieBullet> arrZombieBullet = new List<ZombieBullet>();
     protected int nOfGens, nOfCalls, nOfReborn, nOfCrazy, nOfMortar, nOfHealArea, nOfSlowArea, nOfPortal,
         nOfWorm, nOfFiregun, nOfDummy, nOfHypno;
-    protected float maxRsetArmyRoration;
-    protected float minRsetArmyRoration;
+    protected float maxArmyRotation;
+    protected float minArmyRotation;
     protected GameObject typeObjs;
 
     /// <summary>
@@ -543,17 +543,16 @@ public class GameBase : MonoBehaviour
     {
         if (Main.SandBoxMode)
         {
-            string Temp0 = n;
+            string prefix = n;
             // Names of four characters or fewer skip the unit check. "Unit12" gives the prefix
             // "Unit" and then type 12.
-            if (Temp0.Length > 4)
+            if (prefix.Length > 4)
             {
-                Temp0 = Temp0.Remove(4, Temp0.Length - 4);
-                if (Temp0 == "Unit")
+                prefix = prefix.Remove(4, prefix.Length - 4);
+                if (prefix == "Unit")
                 {
-                    string Temp1 = n.Remove(0, 4);
                     // int.Parse throws when the text after "Unit" is not a number.
-                    ClearUnit(int.Parse(Temp1));
+                    ClearUnit(int.Parse(n.Remove(0, 4)));
                 }
             }
         }
@@ -1213,13 +1212,13 @@ public class GameBase : MonoBehaviour
     {
         if (Main.HasComponent<SetRotationArmy>(typeObjs))
         {
-            maxRsetArmyRoration = typeObjs.GetComponent<SetRotationArmy>().maxR;
-            minRsetArmyRoration = typeObjs.GetComponent<SetRotationArmy>().minR;
+            maxArmyRotation = typeObjs.GetComponent<SetRotationArmy>().maxR;
+            minArmyRotation = typeObjs.GetComponent<SetRotationArmy>().minR;
         }
         else
         {
-            maxRsetArmyRoration = 0f;
-            minRsetArmyRoration = 0f;
+            maxArmyRotation = 0f;
+            minArmyRotation = 0f;
         }
     }
 }

@@ -115,11 +115,11 @@ public class Gameplay : GameBase
     float rotationArmy;
     int nextRewardTestID;
 
-    int isArmy, closeID;
+    int closeArmy, closeID;
     float minDist, dist;
     int nextID;
-    float rnd, rnd2;
-    GameObject levelObjs;
+    float blastDist, rnd2;
+    GameObject armyNode;
 
     private void Awake()
     {
@@ -385,7 +385,7 @@ public class Gameplay : GameBase
     {
         minDist = 999999;
         closeID = -1;
-        isArmy = 0;
+        closeArmy = 0;
 
         // Armies 3 and up always take the nearest enemy. Armies 1 and 2 first pass over the first
         // BORDER_FIND (10) closer candidates met during the scan. This spreads attackers over more
@@ -401,9 +401,9 @@ public class Gameplay : GameBase
             if (closeID < 0) FindEnemy(pos, true, armyType);
         }
 
-        // isArmy records which list closeID indexes into. Only the last Farmy that improved
+        // closeArmy records which list closeID indexes into. Only the last Farmy that improved
         // minDist sets it.
-        switch (isArmy)
+        switch (closeArmy)
         {
             case 1:
                 findCharS = arrArmy1[closeID];
@@ -808,7 +808,7 @@ public class Gameplay : GameBase
     /// </summary>
     public void SetBlockZones(bool n)
     {
-        for (int a = 0; a < arrOutline.Count; a++) arrOutline[a].GetInterfaceObj().BuildBlock(n);
+        for (int a = 0; a < arrOutline.Count; a++) arrOutline[a].GetBuildUnit().BuildBlock(n);
 
         for (int a = 0; a < arrArmy1.Count; a++) arrArmy1[a].BuildBlock(n);
 
@@ -819,7 +819,7 @@ public class Gameplay : GameBase
     [HideInInspector]
     public int nextZombieEffect, nextHealEffect, nextPoisonEffect, nextrebornEffect;
     
-    int idChar, slot, pID, maxP, armyTypeGroup;
+    int objInstance, slot, pID, maxP, armyTypeGroup;
     int soldiersN;
 
     /// <summary>
@@ -981,7 +981,7 @@ public class Gameplay : GameBase
     }
 
     /// <summary>
-    /// The shared fields i, dist, minDist, closeID and isArmy carry state across the Farmy calls.
+    /// The shared fields i, dist, minDist, closeID and closeArmy carry state across the Farmy calls.
     /// Nothing that also uses i may run between them.
     /// </summary>
     void Farmy1(Vector3 pos, bool takeAny)
@@ -999,7 +999,7 @@ public class Gameplay : GameBase
 
                 minDist = dist;
                 closeID = i;
-                isArmy = 1;
+                closeArmy = 1;
             }
         }
     }
@@ -1018,7 +1018,7 @@ public class Gameplay : GameBase
                 }
                 minDist = dist;
                 closeID = i;
-                isArmy = 2;
+                closeArmy = 2;
             }
         }
     }
@@ -1038,7 +1038,7 @@ public class Gameplay : GameBase
 
                 minDist = dist;
                 closeID = i;
-                isArmy = 3;
+                closeArmy = 3;
             }
         }
     }
@@ -1058,7 +1058,7 @@ public class Gameplay : GameBase
 
                 minDist = dist;
                 closeID = i;
-                isArmy = 4;
+                closeArmy = 4;
             }
         }
     }
@@ -1137,13 +1137,13 @@ public class Gameplay : GameBase
 
             for (i = 0; i < a; i++)
             {
-                levelObjs = armies.transform.GetChild(i).gameObject;
+                armyNode = armies.transform.GetChild(i).gameObject;
 
                 // Only children named exactly "[ARMY 1]" and "[ARMY 2]" are read. Under each,
                 // every child is a unit group and every grandchild is one unit.
-                if (levelObjs.name == "[ARMY 1]")
+                if (armyNode.name == "[ARMY 1]")
                 {
-                    iH = levelObjs.transform.childCount;
+                    iH = armyNode.transform.childCount;
                     currentArmyType = 1;
 
                     for (i2 = 0; i2 < iH; i2++)
@@ -1158,9 +1158,9 @@ public class Gameplay : GameBase
                     }
                 }
 
-                if (levelObjs.name == "[ARMY 2]")
+                if (armyNode.name == "[ARMY 2]")
                 {
-                    iH = levelObjs.transform.childCount;
+                    iH = armyNode.transform.childCount;
                     currentArmyType = 2;
 
                     for (i2 = 0; i2 < iH; i2++)
@@ -1190,7 +1190,7 @@ public class Gameplay : GameBase
     /// </summary>
     void SetArmyObj()
     {
-        typeObjs = levelObjs.transform.GetChild(i2).gameObject;
+        typeObjs = armyNode.transform.GetChild(i2).gameObject;
 
         armyTypeGroup = typeObjs.GetComponent<InterfaceArmyType>().GetArmyType;
         soldiersN = typeObjs.transform.childCount;
@@ -1205,7 +1205,7 @@ public class Gameplay : GameBase
     /// </summary>
     void CreateUnit()
     {
-        rotationArmy = Random.Range(minRsetArmyRoration, maxRsetArmyRoration);
+        rotationArmy = Random.Range(minArmyRotation, maxArmyRotation);
 
         charS = typeObjs.transform.GetChild(i4).gameObject.GetComponent<Char>();
         charS.Init(game, armyTypeGroup, currentArmyType, nextID, boomHeroesPool, objHeroesPool, rotationArmy, false);
@@ -1290,10 +1290,10 @@ public class Gameplay : GameBase
 
         // This counts empty armies, not living ones. With four armies, at most one may still have
         // units at the end.
-        int armies = 0;
+        int emptyArmies = 0;
 
-        if (nOfArmy1 == 0) armies += 1;
-        if (nOfArmy2 == 0) armies += 1;
+        if (nOfArmy1 == 0) emptyArmies += 1;
+        if (nOfArmy2 == 0) emptyArmies += 1;
 
         for (int n = 0; n < arrKamikaze.Count; n++)
         {
@@ -1304,10 +1304,10 @@ public class Gameplay : GameBase
             }
         }
 
-        if (nOfArmy3 == 0) armies += 1;
-        if (nOfArmy4 == 0) armies += 1;
+        if (nOfArmy3 == 0) emptyArmies += 1;
+        if (nOfArmy4 == 0) emptyArmies += 1;
 
-        if (armies >= 3)
+        if (emptyArmies >= 3)
         {
             SetEndBattle();
         }
@@ -1365,7 +1365,7 @@ public class Gameplay : GameBase
 
                 coRoutines.Add("HealAreaCo", StartCoroutine(HealAreaCo()));
                 coRoutines.Add("PoisonCo", StartCoroutine(PoisonCo()));
-                coRoutines.Add("SlownCo", StartCoroutine(SlowCo()));
+                coRoutines.Add("SlowCo", StartCoroutine(SlowCo()));
 
                 ManagerFunctions.use.addFunction(Bullets);
             }
@@ -1422,18 +1422,18 @@ public class Gameplay : GameBase
                         {
                             if (arrChars[i3].life)
                             {
-                                Char CharS3 = arrChars[i3];
+                                Char charS3 = arrChars[i3];
 
-                                rnd = Vector3.Distance(CharS3.skinT.position, arrMine[i2].pos);
-                                if (rnd < 4.5f)
+                                blastDist = Vector3.Distance(charS3.skinT.position, arrMine[i2].pos);
+                                if (blastDist < 4.5f)
                                 {
-                                    CharS3.SetDamage(Mathf.CeilToInt(70.0f / rnd), true);
+                                    charS3.SetDamage(Mathf.CeilToInt(70.0f / blastDist), true);
 
-                                    if (!CharS3.life)
+                                    if (!charS3.life)
                                     {
                                         targetS.SetMine();
 
-                                        if (CharS3.isTeleported) targetS.SetPortalKillMine();
+                                        if (charS3.isTeleported) targetS.SetPortalKillMine();
                                     }
                                 }
                             }
@@ -1545,7 +1545,7 @@ public class Gameplay : GameBase
                 for (i2 = 0; i2 < nOfHypno; i2++)
                 {
                     Hypno currentHypno = arrHypno[i2];
-                    bool deb = false;
+                    bool anyHypnotised = false;
                     for (i = 0; i < charsOf; i++)
                     {
                         if (arrChars[i].life)
@@ -1567,12 +1567,12 @@ public class Gameplay : GameBase
                                 ns.transform.position = new Vector3(charS.skinT.position.x, charS.skinT.position.y + 1.0f, charS.skinT.position.z);
                                 arrSomeObj.Add(ns);
 
-                                deb = true;
+                                anyHypnotised = true;
                             }
                         }
                     }
 
-                    if (deb) currentHypno.SetAttack();
+                    if (anyHypnotised) currentHypno.SetAttack();
                 }
             }
 
@@ -2024,9 +2024,9 @@ public class Gameplay : GameBase
                             // new copy.
                             if (hit.transform.gameObject.GetComponent<InterfaceObjSetup>() != null)
                             {
-                                INterfaceObjSetupS = hit.transform.gameObject.GetComponent<InterfaceObjSetup>();
-                                savedDragS.param1 = INterfaceObjSetupS.Param1Value;
-                                savedDragS.param2 = INterfaceObjSetupS.Param2Value;
+                                objSetupS = hit.transform.gameObject.GetComponent<InterfaceObjSetup>();
+                                savedDragS.param1 = objSetupS.Param1Value;
+                                savedDragS.param2 = objSetupS.Param2Value;
                             }
                         }
                         else
@@ -2046,7 +2046,7 @@ public class Gameplay : GameBase
 
                 fieldS.isDragOnField = true;
                 panelS.SpawnBuildObj(unitS.typeBuild);
-                if (setupParamsS.isRotate(choseType)) panelS.dragObj.GetComponent<DragBuildObj>().gunBarrel.eulerAngles = new Vector3(0, INterfaceObjSetupS.Param1Value, 0);
+                if (setupParamsS.isRotate(choseType)) panelS.dragObj.GetComponent<DragBuildObj>().gunBarrel.eulerAngles = new Vector3(0, objSetupS.Param1Value, 0);
                 RemoveObj();
             }
 
@@ -2103,7 +2103,7 @@ public class Gameplay : GameBase
     Vector3 posLeftClick;
     [HideInInspector]
     public SavedDragP savedDragS;
-    InterfaceObjSetup INterfaceObjSetupS;
+    InterfaceObjSetup objSetupS;
     /// <summary>
     /// The number of closer enemies armies 1 and 2 pass over before taking a target, in GetTarget.
     /// </summary>
@@ -2120,13 +2120,13 @@ public class Gameplay : GameBase
     {
         CloseObjTab();
 
-        idChar = unitS.objInstance;
+        objInstance = unitS.objInstance;
 
         // The name must be longer than the prefix so int.Parse gets a number. A name with
         // non-digits after it throws.
         if (choseType.Length > 5 && choseType.Remove(5, choseType.Length - 5) == "Enemy")
         {
-            ClearEnemy(int.Parse(choseType.Remove(0, 5)), idChar, false);
+            ClearEnemy(int.Parse(choseType.Remove(0, 5)), objInstance, false);
             return;
         }
 
@@ -2134,7 +2134,7 @@ public class Gameplay : GameBase
         {
             if (choseType.Length > 4 && choseType.Remove(4, choseType.Length - 4) == "Unit")
             {
-                ClearUnit(int.Parse(choseType.Remove(0, 4)), idChar, false);
+                ClearUnit(int.Parse(choseType.Remove(0, 4)), objInstance, false);
                 return;
             }
         }
@@ -2146,28 +2146,28 @@ public class Gameplay : GameBase
             switch(choseType)
             {
                 case "Mine":
-                    ClearMine(idChar, false);
+                    ClearMine(objInstance, false);
                     break;
                 case "Turret1":
-                    ClearTurret1(idChar, false);
+                    ClearTurret1(objInstance, false);
                     break;
                 case "Portal":
-                    ClearPortal(idChar, false);
+                    ClearPortal(objInstance, false);
                     break;
                 case "Zombie":
-                    ClearZombie(idChar, false);
+                    ClearZombie(objInstance, false);
                     break;
                 case "ZombieTurret":
-                    ClearZombieTurret(idChar, false);
+                    ClearZombieTurret(objInstance, false);
                     break;
                 case "Tesla":
-                    ClearTesla(idChar, false);
+                    ClearTesla(objInstance, false);
                     break;
                 case "Hypno":
-                    ClearHypno(idChar, false);
+                    ClearHypno(objInstance, false);
                     break;
                 case "Ufo":
-                    ClearUfo(idChar, false);
+                    ClearUfo(objInstance, false);
                     break;
             }
         }
@@ -2178,25 +2178,25 @@ public class Gameplay : GameBase
             switch (choseType)
             {
                 case "Poison":
-                    ClearPoison(idChar, false);
+                    ClearPoison(objInstance, false);
                     break;
                 case "Bomb":
-                    ClearBomb(idChar, false);
+                    ClearBomb(objInstance, false);
                     break;
                 case "HealArea":
-                    ClearHealArea(idChar, false);
+                    ClearHealArea(objInstance, false);
                     break;
                 case "SlowArea":
-                    ClearSlowArea(idChar, false);
+                    ClearSlowArea(objInstance, false);
                     break;
                 case "AirStrike":
-                    ClearAirStrike(idChar, false);
+                    ClearAirStrike(objInstance, false);
                     break;
                 case "Kamikaze":
-                    ClearKamikaze(idChar, false);
+                    ClearKamikaze(objInstance, false);
                     break;
                 case "Turret2":
-                    ClearTurret2(idChar, false);
+                    ClearTurret2(objInstance, false);
                     break;
             }
         }
@@ -2207,28 +2207,28 @@ public class Gameplay : GameBase
             switch(choseType)
             {
                 case "Worm":
-                    ClearWorm(idChar, false);
+                    ClearWorm(objInstance, false);
                     break;
                 case "Firegun":
-                    ClearFiregun(idChar, false);
+                    ClearFiregun(objInstance, false);
                     break;
                 case "Dummy":
-                    ClearDummy(idChar, false);
+                    ClearDummy(objInstance, false);
                     break;
                 case "CrazyZone":
-                    ClearCrazyZone(idChar, false);
+                    ClearCrazyZone(objInstance, false);
                     break;
                 case "Mortar":
-                    ClearMortar(idChar, false);
+                    ClearMortar(objInstance, false);
                     break;
                 case "Gens":
-                    ClearGens(idChar, false);
+                    ClearGens(objInstance, false);
                     break;
                 case "Calls":
-                    ClearCalls(idChar, false);
+                    ClearCalls(objInstance, false);
                     break;
                 case "Reborn":
-                    ClearReborn(idChar, false);
+                    ClearReborn(objInstance, false);
                     break;
             }
         }
@@ -2398,10 +2398,10 @@ public class Gameplay : GameBase
         arrBullet.Add(bulletS);
     }
 
-    public void SpawnZombieBullet(Vector3 posVector3, Quaternion r)
+    public void SpawnZombieBullet(Vector3 pos, Quaternion r)
     {
         ns = Instantiate(Resources.Load("Prefabs/ObjGame/BaseObj/ZombieBullet")) as GameObject;
-        ns.GetComponent<ZombieBullet>().Spawn(posVector3, r);
+        ns.GetComponent<ZombieBullet>().Spawn(pos, r);
         arrZombieBullet.Add(ns.GetComponent<ZombieBullet>());
     }
 
@@ -2432,14 +2432,14 @@ public class Gameplay : GameBase
         return false;
     }
 
-    public void DragOutToUfo(Vector3 poVector3)
+    public void DragOutToUfo(Vector3 pos)
     {
         for (i2 = 0; i2 < charsOf; i2++)
         {
             if (arrChars[i2].life)
             {
                 charS = arrChars[i2];
-                if (Vector3.Distance(charS.skinT.position, poVector3) < 3.0f)
+                if (Vector3.Distance(charS.skinT.position, pos) < 3.0f)
                 {
                     charS.SetUfo();
 
@@ -2457,14 +2457,14 @@ public class Gameplay : GameBase
         {
             if (arrChars[i3].life)
             {
-                Char CharS3 = arrChars[i3];
-                rnd = Vector3.Distance(CharS3.skinT.position, bombS.pos);
+                Char charS3 = arrChars[i3];
+                blastDist = Vector3.Distance(charS3.skinT.position, bombS.pos);
                 // Damage is ceil(120 / (0.6 × distance)) within 12 units: 2 units gives 100, 10
                 // gives 20.
-                if (rnd < 12.0f)
+                if (blastDist < 12.0f)
                 {
-                    CharS3.SetDamage(Mathf.CeilToInt(120.0f / (0.6f * rnd)), true);
-                    if (!CharS3.life)
+                    charS3.SetDamage(Mathf.CeilToInt(120.0f / (0.6f * blastDist)), true);
+                    if (!charS3.life)
                     {
                         targetS.SetBomb();
 
@@ -2491,16 +2491,16 @@ public class Gameplay : GameBase
         {
             if (arrChars[i3].life)
             {
-                Char CharS3 = arrChars[i3];
-                rnd = Vector3.Distance(CharS3.skinT.position, pos);
-                if (rnd < 10.0f)
+                Char charS3 = arrChars[i3];
+                blastDist = Vector3.Distance(charS3.skinT.position, pos);
+                if (blastDist < 10.0f)
                 {
                     // Within 3 units the damage is a flat 170. Beyond that it is ceil(170 /
                     // distance): 5 gives 34, 9 gives 19.
-                    if (rnd > 3.0f) CharS3.SetDamage(Mathf.CeilToInt(170.0f / rnd), true);
-                    else CharS3.SetDamage(Mathf.CeilToInt(170.0f), true);
+                    if (blastDist > 3.0f) charS3.SetDamage(Mathf.CeilToInt(170.0f / blastDist), true);
+                    else charS3.SetDamage(Mathf.CeilToInt(170.0f), true);
 
-                    if (!CharS3.life)
+                    if (!charS3.life)
                     {
                         targetS.SetKamikaze();
 
@@ -2526,14 +2526,14 @@ public class Gameplay : GameBase
         {
             if (arrChars[i3].life)
             {
-                Char CharS3 = arrChars[i3];
-                rnd = Vector3.Distance(CharS3.skinT.position, pos);
-                if (rnd < 18.0f)
+                Char charS3 = arrChars[i3];
+                blastDist = Vector3.Distance(charS3.skinT.position, pos);
+                if (blastDist < 18.0f)
                 {
                     // Damage is ceil(100 / distance) within 18 units: 5 gives 20.
-                    CharS3.SetDamage(Mathf.CeilToInt(100.0f / rnd), true);
+                    charS3.SetDamage(Mathf.CeilToInt(100.0f / blastDist), true);
 
-                    if (!CharS3.life)
+                    if (!charS3.life)
                     {
                         targetS.SetAirStrike();
                     }
@@ -2561,10 +2561,10 @@ public class Gameplay : GameBase
                 // Army 3 is immune to grenades.
                 if (aiChar.typeArmy != 3)
                 {//если не хомяк
-                    rnd = Vector3.Distance(aiChar.skinT.position, pos);
-                    if (rnd < 10.0f)
+                    blastDist = Vector3.Distance(aiChar.skinT.position, pos);
+                    if (blastDist < 10.0f)
                     {
-                        aiChar.SetDamage(Mathf.CeilToInt(60f / rnd), true);
+                        aiChar.SetDamage(Mathf.CeilToInt(60f / blastDist), true);
                     }
                 }
             }
@@ -2584,10 +2584,10 @@ public class Gameplay : GameBase
             if (arrChars[i3].life)
             {
                 Char aiChar = arrChars[i3];
-                rnd = Vector3.Distance(aiChar.skinT.position, pos);
-                if (rnd < 15.0f)
+                blastDist = Vector3.Distance(aiChar.skinT.position, pos);
+                if (blastDist < 15.0f)
                 {
-                    aiChar.SetDamage(Mathf.CeilToInt(100.0f / rnd), true);
+                    aiChar.SetDamage(Mathf.CeilToInt(100.0f / blastDist), true);
                 }
             }
         }
@@ -2626,9 +2626,9 @@ public class Gameplay : GameBase
     void PHSetExplosion(Vector3 explosionPos, float powerExplosion, float radiusExplosion)
     {
         Collider[] colliders = Physics.OverlapSphere(explosionPos, radiusExplosion, PHLayer);
-        foreach (Collider hit in colliders)
+        foreach (Collider col in colliders)
         {
-            Rigidbody rb = hit.GetComponent<Rigidbody>();
+            Rigidbody rb = col.GetComponent<Rigidbody>();
 
             if (rb != null) rb.AddExplosionForce(powerExplosion, explosionPos, radiusExplosion, 3.0f);
         }

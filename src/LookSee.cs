@@ -23,7 +23,7 @@ public class LookSee : MonoBehaviour
         cam = game.cam;
         camS = game.camS;
 
-        LookSee ggg = gameObject.GetComponent<LookSee>();
+        LookSee lookS = gameObject.GetComponent<LookSee>();
 
         // buttonPoints needs at least as many children as lookPoints, since both are read with the
         // same index.
@@ -39,7 +39,7 @@ public class LookSee : MonoBehaviour
             GameObject go = Instantiate(Resources.Load("Prefabs/UI/lookSeeBT")) as GameObject;
             go.transform.SetParent(game.canvasT, false);
             go.GetComponent<LookSeeBT>().type = i;
-            go.GetComponent<LookSeeBT>().lookS = ggg;
+            go.GetComponent<LookSeeBT>().lookS = lookS;
             arrButtons.Add(go.transform);
         }
         SetMode(false);

@@ -23,7 +23,7 @@ public class OutlineObj : MonoBehaviour {
     {
         return id;
     }
-    public BuildUnit GetInterfaceObj()
+    public BuildUnit GetBuildUnit()
     {
         return objIN;
     }

@@ -596,13 +596,13 @@ public class TargetUI : TargetCounter {
 	/// </summary>
 	private void AddIconToArray (string n) {
 		string s = n;
-		bool have = true;
+		bool isNew = true;
 		foreach (string key in (spritesIcons).Keys) {
 			if (n == key) {
-				have = false;
+				isNew = false;
 			}
 		}
-		if (have) {
+		if (isNew) {
 			if (n == "Side1") {
 				s = "Side1Level"+Main.location;
 			} else if (n == "Side2") {

@@ -38,8 +38,8 @@ public class TasksData : MonoBehaviour
         xmldoc.LoadXml(textAsset.text);
         // Each "tasks" node needs "type" and "amount" children; if one is missing,
         // SelectSingleNode returns null and InnerText throws.
-        int maxRewards = xmldoc.DocumentElement.GetElementsByTagName("tasks").Count;
-        for (int i = 0; i < maxRewards; i++)
+        int count = xmldoc.DocumentElement.GetElementsByTagName("tasks").Count;
+        for (int i = 0; i < count; i++)
         {
             string type = xmldoc.DocumentElement.GetElementsByTagName("tasks")[i].SelectSingleNode("type").InnerText;
             int amount = toParse(xmldoc.DocumentElement.GetElementsByTagName("tasks")[i].SelectSingleNode("amount").InnerText);
@@ -54,8 +54,8 @@ public class TasksData : MonoBehaviour
         xmldoc.XmlResolver = null;
         xmldoc.LoadXml(textAsset.text);
         // Rewards are kept in file order; MissionData's nextReward indexes this list directly.
-        maxRewards = xmldoc.DocumentElement.GetElementsByTagName("reward").Count;
-        for (int i = 0; i < maxRewards; i++)
+        count = xmldoc.DocumentElement.GetElementsByTagName("reward").Count;
+        for (int i = 0; i < count; i++)
         {
             string type = xmldoc.DocumentElement.GetElementsByTagName("reward")[i].SelectSingleNode("type").InnerText;
             int amount = toParse(xmldoc.DocumentElement.GetElementsByTagName("reward")[i].SelectSingleNode("amount").InnerText);

@@ -25,7 +25,7 @@ public class Turret2 : BuildUnit, InterfaceObj, InterfaceObjSetup //турель
 	int barrelstatus;
 	float slowEndK;
 	float rotateTime;
-	float timeNewShow;
+	float timeNewShot;
 	float barrelrotateTime;
 	float barreltimeNewShow;
 	float delayTime;
@@ -60,7 +60,7 @@ public class Turret2 : BuildUnit, InterfaceObj, InterfaceObjSetup //турель
 		bullets=30;
 		
 		barreltimeNewShow=0;
-		timeNewShow=0;
+		timeNewShot=0;
 		timePerShot = 0;
 		barrelrotateTime=5;
 		rotateTime=20;
@@ -114,12 +114,12 @@ public class Turret2 : BuildUnit, InterfaceObj, InterfaceObjSetup //турель
 		} else 
 		{
 			//добавление пуль
-			timeNewShow+=Time.deltaTime;
+			timeNewShot+=Time.deltaTime;
 			// Subtracting keeps the leftover time, so the rate holds near 12.5 shots per second on
 			// uneven frames. It never fires more than one shot per call.
-			if(timeNewShow>0.08f)
+			if(timeNewShot>0.08f)
 			{
-				timeNewShow-=0.08f;
+				timeNewShot-=0.08f;
 				
 				if(bullets>0) 
 				{

@@ -8,7 +8,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
 {
     [HideInInspector]
     public string typeOpened = "";
-    private LayerMask enemyLayer = 1 << 8;
+    private LayerMask zoneLayer = 1 << 8;
     private LayerMask backLayer = 1 << 11;
     private LayerMask blockLayer = 1 << 16;
 
@@ -206,7 +206,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
 			// SpawnBuildObj relies on this offset.
 			ns = Instantiate(Resources.Load("Prefabs/ObjGame/WeaponsDrag/" + dataS.unitsKeys[i + 1]), game.objHeroesPool, false) as GameObject;
             buildS = ns.AddComponent<BuildMaterial>();
-			SetLayerRecursively(ns);
+			AddRenderersRecursively(ns);
 
 			string a = dataS.unitsKeys[i + 1];
 			// Trims the key to a 5- or 3-character prefix so the "Enemy" check below can match.
@@ -225,35 +225,35 @@ public class UIpanel : MonoBehaviour, InterfacePause
 			{
 				a = dataS.unitsKeys[i + 1];
 				a = a.Remove(0, 4);
-				int HIa = int.Parse(a);
+				int charType = int.Parse(a);
 				ns2 = ns.transform.GetChild(0).gameObject;
 				ns2.GetComponent<Animator>().speed = 0;
-				if(CharData.ExWeapon(HIa))
+				if(CharData.ExWeapon(charType))
 				{
-					Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Weapons/weapon" + HIa), ns2.GetComponent<CharSkin>().weaponT, false);
+					Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Weapons/weapon" + charType), ns2.GetComponent<CharSkin>().weaponT, false);
 				}
-				if(CharData.ExShield(HIa))
+				if(CharData.ExShield(charType))
 				{
-					ns2 = Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Shields/shield" + HIa), ns2.GetComponent<CharSkin>().shieldT, false) as GameObject;
+					Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Shields/shield" + charType), ns2.GetComponent<CharSkin>().shieldT, false);
 				}
 			}
 			if(a== "Enemy")
 			{
 				a = dataS.unitsKeys[i + 1];
 				a = a.Remove(0, 5);
-				int HIa = int.Parse(a);
+				int charType = int.Parse(a);
 				// Enemy numbers are shifted by 100 so they share the CharData weapon and shield id
 				// space with units without colliding.
-				HIa += 100;
+				charType += 100;
 				ns2 = ns.transform.GetChild(0).gameObject;
 				ns2.GetComponent<Animator>().speed = 0;
-				if(CharData.ExWeapon(HIa))
+				if(CharData.ExWeapon(charType))
 				{
-					Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Weapons/weapon" + HIa), ns2.GetComponent<CharSkin>().weaponT, false);
+					Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Weapons/weapon" + charType), ns2.GetComponent<CharSkin>().weaponT, false);
 				}
-				if(CharData.ExShield(HIa))
+				if(CharData.ExShield(charType))
 				{
-					ns2 = Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Shields/shield" + HIa), ns2.GetComponent<CharSkin>().shieldT, false) as GameObject;
+					Instantiate(Resources.Load("Prefabs/ObjGame/Heroes/Shields/shield" + charType), ns2.GetComponent<CharSkin>().shieldT, false);
 				}
 			}
             if (dataS.unitsKeys[i + 1]=="Zombie")
@@ -288,10 +288,10 @@ public class UIpanel : MonoBehaviour, InterfacePause
         for (i2 = 0; i2 < arrSlotsSandBox.Count; i2++)
         {
             // Sandbox slots are numbered from game.sandboxBorder1 upward.
-            arrSlotsSandBox[i2].SetSlot((int)game.sandboxBorder1+i2);
+            arrSlotsSandBox[i2].SetSlot(game.sandboxBorder1+i2);
         }
         RefreshSlotsData();
-		ClearChoseClots();
+		ClearChoseSlots();
 	}
 
 	public void RefreshSlotsData()
@@ -328,7 +328,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
     /// Hides every preview and the build zone, and clears slot highlights. SpawnBuildObj calls this
     /// before it shows the chosen preview.
     /// </summary>
-    private void ClearChoseClots()
+    private void ClearChoseSlots()
     {
         for (i3 = 0; i3 < arrSlots.Count; i3++)
         {
@@ -577,7 +577,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
         createExitPortal = false;
         isBuild = true;
         unitKey = dataS.unitsKeys[typeBuild];
-        ClearChoseClots();
+        ClearChoseSlots();
         zone.SetActive(true);
         dragObj = arrObj[typeBuild - 1];
         dragObj.SetActive(true);
@@ -612,7 +612,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
 			buildMouseDown = false;
             fieldS.isDragOnField = false;
             choseSlotID = 0;
-            ClearChoseClots();
+            ClearChoseSlots();
             isBuild = n;
             game.SetBlockZones(false);
             game.SetOutline(true);
@@ -659,10 +659,10 @@ public class UIpanel : MonoBehaviour, InterfacePause
 		// Prefers a hit on the field layer and sets the preview slightly below that object's
 		// height. Otherwise it falls back to the background layer, so the preview keeps following
 		// the cursor off the field.
-		if(Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, 9000f, (int)enemyLayer))
+		if(Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, 9000f, (int)zoneLayer))
 		{
 			pos_move = hit.point;
-			pos_move.y = hit.transform.gameObject.transform.position.y - 0.1f;
+			pos_move.y = hit.transform.position.y - 0.1f;
 		}
 		else
 		{
@@ -694,23 +694,23 @@ public class UIpanel : MonoBehaviour, InterfacePause
 		pos2.x += radius;
 		pos3.z -= radius;
 		pos4.z += radius;
-		if(!Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), 9000f, (int)enemyLayer))
+		if(!Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), 9000f, (int)zoneLayer))
 		{
 			return false;
 		}
-		if(!Physics.Raycast(pos1, Vector3.down, 10f, (int)enemyLayer))
+		if(!Physics.Raycast(pos1, Vector3.down, 10f, (int)zoneLayer))
 		{
 			return false;
 		}
-		if(!Physics.Raycast(pos2, Vector3.down, 10f, (int)enemyLayer))
+		if(!Physics.Raycast(pos2, Vector3.down, 10f, (int)zoneLayer))
 		{
 			return false;
 		}
-		if(!Physics.Raycast(pos3, Vector3.down, 10f, (int)enemyLayer))
+		if(!Physics.Raycast(pos3, Vector3.down, 10f, (int)zoneLayer))
 		{
 			return false;
 		}
-		if(!Physics.Raycast(pos4, Vector3.down, 10f, (int)enemyLayer))
+		if(!Physics.Raycast(pos4, Vector3.down, 10f, (int)zoneLayer))
 		{
 			return false;
 		}
@@ -728,10 +728,10 @@ public class UIpanel : MonoBehaviour, InterfacePause
     }
 
     /// <summary>
-    /// Despite its name, this registers every mesh and skinned mesh under obj with buildS, so the
+    /// Registers every mesh and skinned mesh under obj with buildS, so the
     /// preview's materials can be switched between valid and blocked.
     /// </summary>
-    private void SetLayerRecursively(GameObject obj)
+    private void AddRenderersRecursively(GameObject obj)
 	{
 		if (null == obj)
 		{
@@ -751,7 +751,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
 			{
 				buildS.AddObjSkinMaterial(child.gameObject.GetComponent<SkinnedMeshRenderer>());
 			}
-			SetLayerRecursively(child.gameObject);
+			AddRenderersRecursively(child.gameObject);
 		}
 	}
 
@@ -816,11 +816,11 @@ public class UIpanel : MonoBehaviour, InterfacePause
 				// over UI, so dragging can place several objects.
 				if(buildMouseDown && eventS.IsPointerOverGameObject()==false)
 				{
-					if(Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, 9000f, (int)enemyLayer))
+					if(Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, 9000f, (int)zoneLayer))
 					{
 						if(InBuildArea(hit.point))
 						{
-                            float gL = hit.transform.gameObject.transform.position.y - 0.1f;
+                            float gL = hit.transform.position.y - 0.1f;
                             // The second click of a portal pair places the exit. The slot at index
                             // 3 is then taken up again.
                             if (createExitPortal && fieldS.AddPortal(typeBuild, hit.point, gL, false))
@@ -944,9 +944,9 @@ public class UIpanel : MonoBehaviour, InterfacePause
                                     b = b.Remove(4, b.Length - 4);
                                     if (b == "Unit")
                                     {
-                                        string HIa = dataS.unitsKeys[typeBuild];
-                                        HIa = HIa.Remove(0, 4);
-                                        fieldS.AddUnitChar(dataS.unitsKeys[typeBuild], typeBuild, hit.point, gL, WeaponData.unitsLocationSide[int.Parse(HIa)]);
+                                        string unitNumber = dataS.unitsKeys[typeBuild];
+                                        unitNumber = unitNumber.Remove(0, 4);
+                                        fieldS.AddUnitChar(dataS.unitsKeys[typeBuild], typeBuild, hit.point, gL, WeaponData.unitsLocationSide[int.Parse(unitNumber)]);
                                     }
                                 }
                             }

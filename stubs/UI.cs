@@ -16,7 +16,7 @@ namespace UnityEngine.EventSystems
         public static EventSystem current { get; set; }
         void Awake() { current = this; }
         public bool IsPointerOverGameObject() => false;
-        public void RaycastAll(PointerEventData eventDataPosition, List<RaycastResult> raycastResults) { raycastResults.Clear(); }
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) { raycastResults.Clear(); }
     }
 }
 
