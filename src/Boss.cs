@@ -1,4 +1,3 @@
-using System;
 using TMPro;
 using UnityEngine;
 public class Boss : MonoBehaviour
@@ -14,7 +13,7 @@ public class Boss : MonoBehaviour
         mapS = m;
         // Places the boss at the right screen edge; the canvas half-width from Map.Start is scaled
         // by 0.01 to world units.
-        this.gameObject.transform.position = new UnityEngine.Vector3(Main.rCornerX * 0.01f, 0, 0);
+        this.gameObject.transform.position = new Vector3(Main.rCornerX * 0.01f, 0, 0);
         talkObj.SetActive(false);
     }
     public void HideBoss()
@@ -31,8 +30,8 @@ public class Boss : MonoBehaviour
         if (Singleton<Saves>.use.save("tutoMap") == 1)
         {
             Singleton<Saves>.use.keep("tutoMap", 2);
-            (UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Prefabs/UI/Tutorial/ArrowSkin"), lev1) as UnityEngine.GameObject).transform.localPosition
-                = new UnityEngine.Vector3(0, 0.545f, 0);
+            (Instantiate(Resources.Load("Prefabs/UI/Tutorial/ArrowSkin"), lev1) as GameObject).transform.localPosition
+                = new Vector3(0, 0.545f, 0);
             SetTalk(1);
             bossAn.CrossFadeInFixedTime("hands", 0.2f);
         }
@@ -50,13 +49,13 @@ public class Boss : MonoBehaviour
                     // Levels 2 and 3 also pan and zoom the camera so the new level is in view.
                     if (i == 2)
                     {
-                        mapS.mapT.position = new UnityEngine.Vector3(-1.22f, mapS.mapT.position.y, 6.87f);
+                        mapS.mapT.position = new Vector3(-1.22f, mapS.mapT.position.y, 6.87f);
                         mapS.cam.fieldOfView = 26;
                         bossAn.CrossFadeInFixedTime("hands", 0.2f);
                     }
                     else if (i == 3)
                     {
-                        mapS.mapT.position = new UnityEngine.Vector3(-1.22f, mapS.mapT.position.y, 6.87f);
+                        mapS.mapT.position = new Vector3(-1.22f, mapS.mapT.position.y, 6.87f);
                         mapS.cam.fieldOfView = 26;
                         bossAn.CrossFadeInFixedTime("hands", 0.2f);
                     }

@@ -9,7 +9,6 @@ public class Firegun : BuildUnit, InterfaceObj, InterfaceObjSetup //огнеме
 	public ParticleSystem particles1;
 	public GameObject rangeZone;
 	Gameplay game;
-	Firegun firegun;
 	Quaternion defaultR;
 	InterfaceObjSetup setupINs;
 	
@@ -28,8 +27,6 @@ public class Firegun : BuildUnit, InterfaceObj, InterfaceObjSetup //огнеме
 	{
 		typeBuild = n; //цифра
 		game=g;
-		
-		firegun=GetComponent<Firegun>();
 		
 		setupINs = GetComponent<InterfaceObjSetup>();
 		
@@ -114,7 +111,7 @@ public class Firegun : BuildUnit, InterfaceObj, InterfaceObjSetup //огнеме
 			timeNewDamage+=Time.deltaTime;
 			if(timeNewDamage>0.1f)
 			{
-				game.SpawnFiregunDamage(firegun);
+				game.SpawnFiregunDamage(this);
 				// Subtracting keeps the remainder so the 10-per-second rate holds on uneven
 				// frames. It spawns at most once per call.
 				timeNewDamage-=0.1f;

@@ -75,7 +75,7 @@ public class Gameplay : GameBase
     [HideInInspector]
     public Char findCharS;
     //---
-    GameObject armies; GameObject armiesOld;
+    GameObject armies;
     GameObject ns;
     Gameplay game;
     GameObject[] arrObj;
@@ -700,7 +700,7 @@ public class Gameplay : GameBase
             for (int n = 0; n < arrChars.Count; n++)
             {
                 arrChars[n].BreakToBack();
-                if ((arrChars[n]).isZombieSpawnInBattle)
+                if (arrChars[n].isZombieSpawnInBattle)
                 {
                     arrChars[n].Free();
                     Destroy(arrChars[n].gameObject);
@@ -1121,8 +1121,7 @@ public class Gameplay : GameBase
                 arrArmy2.Clear();
                 arrChars.Clear();
 
-                armiesOld = armies;
-                Destroy(armiesOld);
+                Destroy(armies);
             }
 
             // A test army from the inspector replaces the prefab. The prefab path uses the
@@ -1130,8 +1129,7 @@ public class Gameplay : GameBase
             if(armyTestObj == null) armies = Instantiate(Resources.Load("Prefabs/Army/Level" + Main.location + "/" + "ARMIES_" + Main.locationArmy), level.transform, false) as GameObject;
             else armies = armyTestObj;
 
-            int a;
-            a = armies.transform.childCount;
+            int a = armies.transform.childCount;
             // Unit ids start at 1 for each rebuild and rise by one per unit in creation order.
             nextID = 1;
 
@@ -2107,7 +2105,7 @@ public class Gameplay : GameBase
     /// <summary>
     /// The number of closer enemies armies 1 and 2 pass over before taking a target, in GetTarget.
     /// </summary>
-    const uint BORDER_FIND = 10;
+    const int BORDER_FIND = 10;
     [HideInInspector]
     public ConstructorField fieldS;
 
@@ -2498,7 +2496,7 @@ public class Gameplay : GameBase
                     // Within 3 units the damage is a flat 170. Beyond that it is ceil(170 /
                     // distance): 5 gives 34, 9 gives 19.
                     if (blastDist > 3.0f) charS3.SetDamage(Mathf.CeilToInt(170.0f / blastDist), true);
-                    else charS3.SetDamage(Mathf.CeilToInt(170.0f), true);
+                    else charS3.SetDamage(170, true);
 
                     if (!charS3.life)
                     {

@@ -15,7 +15,7 @@ public class Grenade : MonoBehaviour, InterfaceBullets
         game = _game;
         skin = gameObject;
         skinT = skin.transform;
-        skinMesh = skinT.transform.GetChild(0).gameObject;
+        skinMesh = skinT.GetChild(0).gameObject;
 
         gameObject.SetActive(false);
     }

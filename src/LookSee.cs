@@ -34,7 +34,7 @@ public class LookSee : MonoBehaviour
         }
         for (i = 0; i < nOf; i++)
         {
-            arrPointBT.Add(buttonPoints.transform.GetChild(i).gameObject.transform);
+            arrPointBT.Add(buttonPoints.transform.GetChild(i));
 
             GameObject go = Instantiate(Resources.Load("Prefabs/UI/lookSeeBT")) as GameObject;
             go.transform.SetParent(game.canvasT, false);

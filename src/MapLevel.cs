@@ -12,7 +12,7 @@ public class MapLevel : MonoBehaviour
         // clicked.
         if (Singleton<Saves>.use.save("level" + loc) == 1)
         {
-            ns = Instantiate(UnityEngine.Resources.Load("Prefabs/Map/MapLevelArt"), this.gameObject.transform) as GameObject;
+            ns = Instantiate(Resources.Load("Prefabs/Map/MapLevelArt"), this.gameObject.transform) as GameObject;
             nTx = ns.transform.Find("nTx").gameObject.GetComponent<TextMeshPro>();
             nTx.text = loc.ToString();
 

@@ -41,8 +41,6 @@ public class Mortar : BuildUnit, InterfaceObj, InterfaceObjSetup //гранат�
 		
 		SetAim();
 		
-		bomb.gameObject.SetActive(false);
-		
 		bomb.game=game;
 	}
 	

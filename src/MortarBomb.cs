@@ -22,7 +22,7 @@ public class MortarBomb : MonoBehaviour {
     {
         gameObject.SetActive(true);
         bomb = gameObject.transform;
-        skinMesh = bomb.transform.GetChild(0).gameObject;
+        skinMesh = bomb.GetChild(0).gameObject;
         powerX = 14f + p*0.075f;
         powerShot = (0.5f + 0.004f * p)*60f;
         powerGravity = 0;

@@ -75,10 +75,6 @@ public class SaveBaseSlotKeys
 
     public SaveBaseSlotKeys(SavesToSlot saves, int n)
     {
-        intKeys.Clear();
-        floatKeys.Clear();
-        stringKeys.Clear();
-
         if (n == 1)
         {
             for(i=0; i < saves.intKeys.Count; i++)
@@ -192,7 +188,6 @@ public static class SaveSystem
 
             // The as cast gives null if the file's root object is another type.
             SaveBaseSlot data = formatter.Deserialize(stream) as SaveBaseSlot;
-            stream.Close();
 
 
             return data;
@@ -214,7 +209,6 @@ public static class SaveSystem
             using FileStream stream = new FileStream(path, FileMode.Open);
 
             SaveBaseSlotKeys data = formatter.Deserialize(stream) as SaveBaseSlotKeys;
-            stream.Close();
 
 
             return data;
@@ -283,7 +277,6 @@ public static class SaveSystem
             using FileStream stream = new FileStream(path, FileMode.Open);
 
             SaveBase data = formatter.Deserialize(stream) as SaveBase;
-            stream.Close();
 
 
             return data;

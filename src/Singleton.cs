@@ -3,12 +3,12 @@ using UnityEngine;
 /// <summary>
 /// use returns whatever SetUse last stored, and null before the first call.
 /// </summary>
-public class Singleton<T>: UnityEngine.MonoBehaviour where T : UnityEngine.MonoBehaviour
+public class Singleton<T>: MonoBehaviour where T : MonoBehaviour
 {
     private static T _instance;
     public void SetUse(T n)
     {
-        Singleton<T>._instance = n;
+        _instance = n;
     }
-    public static T use { get { return Singleton<T>._instance; } }
+    public static T use { get { return _instance; } }
 }

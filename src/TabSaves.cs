@@ -15,13 +15,12 @@ public class TabSaves : MonoBehaviour
         // The panel is placed 30 units below its parent centre.
         this.gameObject.transform.localPosition = new Vector3(0, -30, 0);
         titleText.text = Singleton<TorvotoTranslate>.use.gMain(9);
-        TabSaves tabScript = this.gameObject.GetComponent<TabSaves>();
         // Slots are numbered 1 to 7 and stored at index i − 1.
         for (i = 1; i <= nOfslots; i++)
         {
-            ns = Instantiate(UnityEngine.Resources.Load("Prefabs/UI/SavesSlot"), this.gameObject.transform) as GameObject;
+            ns = Instantiate(Resources.Load("Prefabs/UI/SavesSlot"), this.gameObject.transform) as GameObject;
             slot.Add(ns.GetComponent<SavesSlot>());
-            ns.GetComponent<SavesSlot>().Init(g, tabScript, i);
+            ns.GetComponent<SavesSlot>().Init(g, this, i);
         }
         SetMode(false);
     }
@@ -62,7 +61,7 @@ public class TabSaves : MonoBehaviour
             // to 2.
             if (Singleton<Saves>.use.save("tutoSave") == 1)
             {
-                ns = Instantiate(UnityEngine.Resources.Load("Prefabs/UI/Tutorial/TutorialObj")) as GameObject;
+                ns = Instantiate(Resources.Load("Prefabs/UI/Tutorial/TutorialObj")) as GameObject;
                 ns.GetComponent<TutorialObj>().Init(game, "save");
                 Singleton<Saves>.use.keep("tutoSave", 2);
             }

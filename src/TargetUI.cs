@@ -386,12 +386,12 @@ public class TargetCounter: MonoBehaviour {
 					// Under rule 1 the difference is r minus target, so it is zero or negative
 					// while the task still holds.
 					if (typeE == 1) {
-						(activeSlot[i2].dataText).text = (r - taskData[i2].target).ToString();
+						activeSlot[i2].dataText.text = (r - taskData[i2].target).ToString();
 					} else {
 						if (taskData[i2].target - r > 0) {
-							(activeSlot[i2].dataText).text = (taskData[i2].target - r).ToString();
+							activeSlot[i2].dataText.text = (taskData[i2].target - r).ToString();
 						} else {
-							(activeSlot[i2].dataText).text = "0";
+							activeSlot[i2].dataText.text = "0";
 						}
 					}
 					// isLife makes completion happen once per battle. Later calls only refresh the
@@ -404,9 +404,9 @@ public class TargetCounter: MonoBehaviour {
 					}
 				} else {
 					if (typeE == 1) {
-						(activeSlot[i2].dataText).text = (r - taskData[i2].target).ToString();
+						activeSlot[i2].dataText.text = (r - taskData[i2].target).ToString();
 					} else {
-						(activeSlot[i2].dataText).text = (taskData[i2].target - r).ToString();
+						activeSlot[i2].dataText.text = (taskData[i2].target - r).ToString();
 					}
 				}
 			}
@@ -421,9 +421,9 @@ public class TargetCounter: MonoBehaviour {
 			if (taskData[i2].type == n) {
 				idTask = i2;
 				if (typeE == 1) {
-					(activeSlot[i2].dataText).text = (r - taskData[i2].target).ToString();
+					activeSlot[i2].dataText.text = (r - taskData[i2].target).ToString();
 				} else {
-					(activeSlot[i2].dataText).text = (taskData[i2].target - r).ToString();
+					activeSlot[i2].dataText.text = (taskData[i2].target - r).ToString();
 				}
 				return true;
 			}
@@ -597,7 +597,7 @@ public class TargetUI : TargetCounter {
 	private void AddIconToArray (string n) {
 		string s = n;
 		bool isNew = true;
-		foreach (string key in (spritesIcons).Keys) {
+		foreach (string key in spritesIcons.Keys) {
 			if (n == key) {
 				isNew = false;
 			}
@@ -675,9 +675,9 @@ public class TargetUI : TargetCounter {
 				taskData[i].isLife = true;
 				// A target of 0 or less shows no number.
 				if (taskData[i].target > 0) {
-					(activeSlot[i].dataText).text = taskData[i].target.ToString();
+					activeSlot[i].dataText.text = taskData[i].target.ToString();
 				} else {
-					(activeSlot[i].dataText).text = "";
+					activeSlot[i].dataText.text = "";
 				}
 				i++;
 			}
@@ -772,7 +772,7 @@ public class TargetUI : TargetCounter {
 			// At the top (y = 270) the offset is 0, and at the bottom (y = -270) it is
 			// bottomBorder, so with 12 tasks it is 317. With 9 or fewer tasks the list never
 			// moves.
-			float pos = (bottomBorder)*(1-(rectT.anchoredPosition.y-border2)/distP);
+			float pos = bottomBorder*(1-(rectT.anchoredPosition.y-border2)/distP);
 			maskT.localPosition = new Vector3(0f, pos, 0f);
 	}
 }

@@ -5,7 +5,6 @@ public class Turret1 : BuildUnit,InterfaceObj,InterfaceObjSetup {
     public ParticleSystem particles1, particles2;
     public GameObject lineAim,rangeZone;
     private Gameplay game;
-    private Turret1 turret1S;
     private Vector3 defaultPos;
     private InterfaceObjSetup setupINs;//обязательный интерфейс обьектов по настройкам интерфейса
 
@@ -29,7 +28,6 @@ public class Turret1 : BuildUnit,InterfaceObj,InterfaceObjSetup {
         typeBuild = n;
         game = g;
 
-        turret1S = gameObject.GetComponent<Turret1>();
         setupINs = gameObject.GetComponent<InterfaceObjSetup>();
 
         SetObj("Turret1");
@@ -121,7 +119,7 @@ public class Turret1 : BuildUnit,InterfaceObj,InterfaceObjSetup {
         {
             //поредварительно задать позиции выстрелов и вращений
             status = 1;
-            game.SpawnTurretBullet(turret1S);
+            game.SpawnTurretBullet(this);
 
             particles1.Play();
             particles2.Play();

@@ -1002,7 +1002,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
 
 			// Maps the scroll handle's clamped range 84..192 onto a speed of 0.5..2.4; for example
 			// an anchored x of 138 gives 0.5 + 1.9 * 54 / 108 = 1.45.
-			Time.timeScale = 0.5f + (1.9f) * (rectT.anchoredPosition.x - 84)/108;
+			Time.timeScale = 0.5f + 1.9f * (rectT.anchoredPosition.x - 84)/108;
 			// Values within 0.1 of normal speed snap to exactly 1, so the player can hit normal
 			// speed by dragging near the middle of the handle.
 			if(Time.timeScale > 0.9f && Time.timeScale < 1.1f)

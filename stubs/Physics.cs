@@ -144,7 +144,7 @@ namespace UnityEngine
             {
                 velocity.y -= 9.81f * dt;
                 transform.position += velocity * dt;
-                transform.rotation = Quaternion.Euler(angularVelocity * (57.29578f * dt)) * transform.rotation;
+                transform.rotation = Quaternion.Euler(angularVelocity * (Mathf.Rad2Deg * dt)) * transform.rotation;
             }
             if (detectCollisions) Contacts();
         }
