@@ -3,7 +3,6 @@ using UnityEngine;
 
 public class BoomHero : MonoBehaviour
 {
-    Gameplay game;
     List<Rigidbody> parts = new List<Rigidbody>();
     int i, nOfparts;
     Vector3 impulse;

@@ -8,7 +8,6 @@ public class Calls : BuildUnit, InterfaceObj, InterfaceObjSetup //Палящий
 	Gameplay game;
 	public ParticleSystem particles;
 	public GameObject rangeZone;
-	int i;
 	InterfaceObjSetup setupINs;
 	public Transform gunBarrel;
 	public float startDelay;

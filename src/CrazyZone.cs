@@ -5,7 +5,6 @@ public class CrazyZone : BuildUnit, InterfaceObj //зона безумия
 	public ParticleSystem particles;
 	public GameObject rangeZone;
 	public Transform upObj;
-	int i;
 	//
 	public void Init(int n)
 	{

@@ -78,7 +78,6 @@ public class Gameplay : GameBase
     GameObject armies;
     GameObject ns;
     Gameplay game;
-    GameObject[] arrObj;
     [HideInInspector]
     public List<PoolEffect> zombieEffect = new List<PoolEffect>();
     [HideInInspector]
@@ -98,7 +97,6 @@ public class Gameplay : GameBase
     public List<BlockObj> blockObjs = new List<BlockObj>();
 
     int currentArmyType;
-    bool isCancelPressed;
 
     [HideInInspector]
     public bool isPause;
@@ -118,7 +116,7 @@ public class Gameplay : GameBase
     int closeArmy, closeID;
     float minDist, dist;
     int nextID;
-    float blastDist, rnd2;
+    float blastDist;
     GameObject armyNode;
 
     private void Awake()
@@ -1975,7 +1973,6 @@ public class Gameplay : GameBase
     int iH;
     RaycastHit hit;
     Ray ray;
-    Vector3 screenPosition;
     Vector3 posV3;
     BuildUnit unitS;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 public class Gens : BuildUnit, InterfaceObj //генераторы
 {
 	public GameObject rangeZone;
-	int i;
 	Vector3 posSpawn;
 	List<GensElement> gens=new List<GensElement>();
 	//

@@ -6,7 +6,6 @@ using UnityEngine;
 public class HealArea : BuildUnit, InterfaceObj //здоровье
 {
 	public GameObject rangeZone;
-	int i;
 	public Transform skinBox;
 	public Transform skinCircle;
 	//

@@ -15,7 +15,7 @@ public class LookSee : MonoBehaviour
     Vector3 saveP, saveR;
     float saveF;
     bool isCan, isLook;
-    int i,i2,i3,nOf;
+    int i,nOf;
     Gameplay game;
     public void Init(Gameplay g)
     {

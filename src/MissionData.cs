@@ -42,7 +42,7 @@ public class MissionData : MonoBehaviour
     public int[] maxUnits;
     [HideInInspector]
     public int[] units;
-    int i, i2, i3;
+    int i;
 
     DesReward desS;
 

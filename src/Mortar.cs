@@ -13,7 +13,6 @@ public class Mortar : BuildUnit, InterfaceObj, InterfaceObjSetup //гранат�
 	public GameObject rangeZone;
 	[HideInInspector]public float powerShot;
 	int status; //1 - delay, 2 - shot
-	int i;
 	int bullets;
 	float timeNewShot;
 	public MortarBomb bomb;

@@ -3,7 +3,6 @@ using UnityEngine;
 public class Poison : BuildUnit, InterfaceObj //отравляет
 {
 	public GameObject rangeZone;
-	int i;
 	//
 	public void Init(int n)
 	{

@@ -7,7 +7,6 @@ public class Portal : BuildUnit,InterfaceObj {
     public Vector3 exitPos;
 
     //зона для отображения атаки на экран
-    private Vector3 screenPosition;
 
 
     public void Init(int n)

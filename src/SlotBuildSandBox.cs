@@ -14,7 +14,6 @@ public class SlotBuildSandBox : MonoBehaviour
     public TextMeshProUGUI nText;
     public int id;
     string slotID;
-    string desSlot;
     bool isInit;
     public void Init(UIpanel _panelS, int _id, Gameplay g, float n)
     {

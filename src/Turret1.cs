@@ -19,7 +19,6 @@ public class Turret1 : BuildUnit,InterfaceObj,InterfaceObjSetup {
     /// 0 fires, 1 is recoil, 2 is return. After preloadMode ends it loops until bullets reaches 0.
     /// </summary>
     private int status;// automatic closure loop
-    private int backTime;
     private Vector3 distT;
     public Vector3[] bulletPos;//для дальнейшего исправления пули
 

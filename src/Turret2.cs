@@ -27,7 +27,6 @@ public class Turret2 : BuildUnit, InterfaceObj, InterfaceObjSetup //турель
 	float rotateTime;
 	float timeNewShot;
 	float barrelrotateTime;
-	float barreltimeNewShow;
 	float delayTime;
 	public Vector3 bulletPos;
 	//
@@ -59,7 +58,6 @@ public class Turret2 : BuildUnit, InterfaceObj, InterfaceObjSetup //турель
 		
 		bullets=30;
 		
-		barreltimeNewShow=0;
 		timeNewShot=0;
 		timePerShot = 0;
 		barrelrotateTime=5;

@@ -3,7 +3,6 @@ using UnityEngine;
 
 public class TutorialObj : TutorialBase
 {
-    Coroutine co;
     float delayTime;
 
     /// <summary>

@@ -10,7 +10,6 @@ public class UIpanel : MonoBehaviour, InterfacePause
     public string typeOpened = "";
     private LayerMask zoneLayer = 1 << 8;
     private LayerMask backLayer = 1 << 11;
-    private LayerMask blockLayer = 1 << 16;
 
     [HideInInspector]
     public List<SlotBuild> arrSlots = new List<SlotBuild>();
@@ -53,7 +52,7 @@ public class UIpanel : MonoBehaviour, InterfacePause
 	private RectTransform rectT;
 	private MissionData dataS;
 	private Gameplay game;
-	private int i, i2, i3, iH;
+	private int i, i2, i3;
 	[HideInInspector]
 	public int nOfSlots;
 	[HideInInspector]

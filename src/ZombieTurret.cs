@@ -20,7 +20,6 @@ public class ZombieTurret : BuildUnit,InterfaceObj,InterfaceObjSetup {
 
     private bool reloadMode, attackMode;
     private int status;// automatic closure loop
-    private int backTime;
     private Vector3 distT;
 
 
