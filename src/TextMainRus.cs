@@ -24,8 +24,6 @@ public class TextMainRus : TextBase, InterfaceTranslate {
                 break;
             case 3:
                 returnString = "Портал";
-                // Ids 20 to 38 are tutorial messages in step order. The "\n" sequences are line
-                // breaks inside the message box, so keep them when editing the wording.
                 break;
             case 4:
                 returnString = "Турель";
@@ -36,7 +34,6 @@ public class TextMainRus : TextBase, InterfaceTranslate {
             case 6:
                 returnString = "ЗАДАЧИ";
                 break;
-            // Ids 30 and 38 are short prompts shown under the tutorial text, not tutorial steps.
             case 7:
                 returnString = "Угол";
                 break;
@@ -76,6 +73,8 @@ public class TextMainRus : TextBase, InterfaceTranslate {
             case 19:
                 returnString = "ПАУЗА";
                 break;
+            // Ids 20 to 38 are tutorial messages in step order. The "\n" sequences are line
+            // breaks inside the message box, so keep them when editing the wording.
             case 20:
                 returnString = "Приветствую вас, инопланетный командир. \n Руководством, мне поставлена задача ввести вас в курс дел. \n \n Викинги против англосаксов. Должно быть весело" ;
                 break;
@@ -106,6 +105,7 @@ public class TextMainRus : TextBase, InterfaceTranslate {
             case 29:
                 returnString = "Нажав на турель, вы можете настроить некоторые параметры";
                 break;
+            // Ids 30 and 38 are short prompts shown under the tutorial text, not tutorial steps.
             case 30:
                 returnString = "кликните чтобы продолжить";
                 break;
@@ -113,7 +113,6 @@ public class TextMainRus : TextBase, InterfaceTranslate {
                 returnString = "Нажмите чтобы добавить мину на поле. \n \n Постройте в указанной области";
                 break;
             case 32:
-                // Id 106 holds a placeholder label for an entry that is not yet revealed.
                 returnString = "Командир, расстановки войск изменились. \n \n Во избежание конфликтов, ваши сохранения построений были стерты";
                 break;
             case 33:
@@ -336,6 +335,7 @@ public class TextMainRus : TextBase, InterfaceTranslate {
             case 105:
                 returnString = "Локация в разработке! Пожалуйста следите за обновлениями, мы добавим локацию так скоро, как это станет возможно";
                 break;
+            // Id 106 holds a placeholder label for an entry that is not yet revealed.
             case 106:
                 returnString = "???";
                 break;

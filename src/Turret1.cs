@@ -18,7 +18,7 @@ public class Turret1 : BuildUnit,InterfaceObj,InterfaceObjSetup {
     /// <summary>
     /// 0 fires, 1 is recoil, 2 is return. After preloadMode ends it loops until bullets reaches 0.
     /// </summary>
-    private int status;// automatic closure loop
+    private int status;// firing cycle: 0 shot, 1 recoil back, 2 return
     private Vector3 distT;
     public Vector3[] bulletPos;//для дальнейшего исправления пули
 

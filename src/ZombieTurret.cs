@@ -19,7 +19,7 @@ public class ZombieTurret : BuildUnit,InterfaceObj,InterfaceObjSetup {
 
 
     private bool reloadMode, attackMode;
-    private int status;// automatic closure loop
+    private int status;// recoil: 1 back, 2 return
     private Vector3 distT;
 
 
