@@ -138,7 +138,7 @@ public class AirStrike : BuildUnit, InterfaceObj, InterfaceObjSetup {
     }
     public void ActionObj()
     {
-        game.SetupRuntimeActions2();
+        game.SetSettingsPos();
     }
     public void CloseActionAfterClick()
     {

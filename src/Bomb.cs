@@ -78,7 +78,7 @@ public class Bomb : BuildUnit, InterfaceObj, InterfaceObjSetup {
     public void ActionObj()
     {
        
-        game.SetupRuntimeActions2();
+        game.SetSettingsPos();
     }
     public void CloseActionAfterClick()
     {

@@ -103,7 +103,7 @@ public class Calls : BuildUnit, InterfaceObj, InterfaceObjSetup //Палящий
 	}
 	public void ActionObj()
 	{
-		game.SetupRuntimeActions2();
+		game.SetSettingsPos();
 	}
 	public void CloseActionAfterClick()
 	{

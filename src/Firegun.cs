@@ -134,7 +134,7 @@ public class Firegun : BuildUnit, InterfaceObj, InterfaceObjSetup //огнеме
 
 	public void ActionObj()
 	{
-		game.SetupRuntimeActions2();
+		game.SetSettingsPos();
 	}
 
 	public void CloseActionAfterClick()

@@ -2253,7 +2253,7 @@ public class Gameplay : GameBase
         setupParamsS.SetTab(inS, nID);
     }
 
-    public void SetupRuntimeActions2()
+    public void SetSettingsPos()
     {
         setupParamsS.SetPos();
     }

@@ -123,7 +123,7 @@ public class Mortar : BuildUnit, InterfaceObj, InterfaceObjSetup //гранат�
 	
 	public void ActionObj()
 	{
-		game.SetupRuntimeActions2();
+		game.SetSettingsPos();
 	}
 	
 	public void CloseActionAfterClick()

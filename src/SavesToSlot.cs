@@ -63,14 +63,14 @@ public class SavesToSlot : Singleton<SavesToSlot>
 
 		// The loops below read all four results, and each is null if its file is missing.
 		SaveBaseSlot data = SaveSystem.LoadDataSlot (n);
-		SaveBaseSlotKeys data2 = SaveSystem.LoadDataSlotKeys (n, 1);
-		SaveBaseSlotKeys data3 = SaveSystem.LoadDataSlotKeys (n, 2);
-		SaveBaseSlotKeys data4 = SaveSystem.LoadDataSlotKeys (n, 3);
+		SaveBaseSlotKeys intKeysFile = SaveSystem.LoadDataSlotKeys (n, 1);
+		SaveBaseSlotKeys floatKeysFile = SaveSystem.LoadDataSlotKeys (n, 2);
+		SaveBaseSlotKeys stringKeysFile = SaveSystem.LoadDataSlotKeys (n, 3);
 
 
-        for (i = 0; i < data2.intKeys.Count; i++)
+        for (i = 0; i < intKeysFile.intKeys.Count; i++)
         {
-        intKeys.Add(data2.intKeys[i]);
+        intKeys.Add(intKeysFile.intKeys[i]);
 		}
         for (i = 0; i < intKeys.Count; i++)
         {
@@ -82,18 +82,18 @@ public class SavesToSlot : Singleton<SavesToSlot>
 
 
 
-		for (i = 0; i < data3.floatKeys.Count; i++)
+		for (i = 0; i < floatKeysFile.floatKeys.Count; i++)
 		{
-			floatKeys.Add(data3.floatKeys[i]);
+			floatKeys.Add(floatKeysFile.floatKeys[i]);
 		}
         for (i = 0; i < floatKeys.Count; i++)
         {
 		floatData [floatKeys[i]] = data.floatData[floatKeys[i]];
 		}
 
-		for (i = 0; i < data4.stringKeys.Count; i++)
+		for (i = 0; i < stringKeysFile.stringKeys.Count; i++)
 		{
-			stringKeys.Add(data4.stringKeys[i]);
+			stringKeys.Add(stringKeysFile.stringKeys[i]);
 		}
         for (i = 0; i < stringKeys.Count; i++)
         {

@@ -36,7 +36,7 @@ public class SlotData : MonoBehaviour
         if(t > toUp)
         {
             // Adds 1/7 per character over 7, so 14 characters gives scale 2.
-            bg.transform.localScale = new Vector3(1f + (t - toUp) / 7f, 1f, 1f);
+            bg.transform.localScale = new Vector3(1f + (t - toUp) / toUp, 1f, 1f);
         }
         else
         {

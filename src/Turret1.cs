@@ -180,7 +180,7 @@ public class Turret1 : BuildUnit,InterfaceObj,InterfaceObjSetup {
     }
     public void ActionObj()
     {
-        game.SetupRuntimeActions2();
+        game.SetSettingsPos();
     }
     public void CloseActionAfterClick()
     {

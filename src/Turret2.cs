@@ -223,7 +223,7 @@ public class Turret2 : BuildUnit, InterfaceObj, InterfaceObjSetup //турель
 
 	public void ActionObj()
 	{
-		game.SetupRuntimeActions2();
+		game.SetSettingsPos();
 	}
 
 	public void CloseActionAfterClick()

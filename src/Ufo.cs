@@ -178,7 +178,7 @@ public class Ufo : BuildUnit, InterfaceObj, InterfaceObjSetup {
     }
     public void ActionObj()
     {
-        game.SetupRuntimeActions2();
+        game.SetSettingsPos();
     }
     public void CloseActionAfterClick()
     {

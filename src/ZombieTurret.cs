@@ -141,7 +141,7 @@ public class ZombieTurret : BuildUnit,InterfaceObj,InterfaceObjSetup {
         }
         public void ActionObj()
         {
-            game.SetupRuntimeActions2();
+            game.SetSettingsPos();
         }
         public void CloseActionAfterClick()
         {
